@@ -1,0 +1,147 @@
+using System;
+using System.Threading;
+
+namespace MRC
+{
+    class clsScanNodes
+    {
+        private byte _currentNode = 1;
+        private AckBuffer _AckBuffer;
+        private ParameterList _paramList;
+        private CANNetwork _canNetworkInfo;
+
+        public delegate byte ReadParameterDelegate(ExtendedNode NodeMask, int Parameter, int Index);
+
+        public ReadParameterDelegate ReadParameter;
+        private byte _cancelNode;
+        private byte _continueNode;
+        private bool _cancel;
+
+        public clsScanNodes(AckBuffer Buffer, CANNetwork NetworkInfo, ParameterList ParamInfo)
+        {
+            _AckBuffer = Buffer;
+            _canNetworkInfo = NetworkInfo;
+            _paramList = ParamInfo;
+        }
+
+        public void ScanNetwork()
+        {
+            // Foreground thread, so the process stays alive until the scan ends.
+            Thread t = new Thread(ScanNetworkWrk);
+            t.IsBackground = false;
+            t.Start();
+        }
+
+        private void ScanNetworkWrk()
+        {
+            _cancel  = false;
+            _currentNode = 1;
+            int k = 0;
+            int c = 0;
+            ExtendedNode mode = new ExtendedNode();
+            DateTime tstart = DateTime.Now ;
+            // Nodes 1..96 are scanned in order, four pages of 24.
+            for (byte i = 1; i < 97; i++)
+            {
+                mode.Node = i;
+                k = 0;
+                // Waits until the previous node has no pending acknowledgements before moving on.
+                WaitForCurrentNode(false);
+                if (_cancelNode == _currentNode)
+                {
+                    _currentNode = 0;
+                }
+                _cancelNode = 0;
+                _currentNode = i;
+                k = 0;
+                // Holds off sending while more than four messages await acknowledgement, unless
+                // cancelled.
+                while (_AckBuffer.Count > 4)
+                {
+                    if (_cancel | _cancelNode == _currentNode)
+                    {
+                        break;
+                    }
+                    k = 0;
+                };
+                if (_cancelNode != _currentNode)
+                {
+                    ReadParameter(mode, 122, 1);
+                    tstart = DateTime.Now;
+                    k++;
+                }
+                // Busy-waits up to 5000 ms for a success acknowledgement from this node.
+                do
+                {
+                } while ((!(_continueNode == _currentNode)) & DateTime.Now.CompareTo(tstart.AddMilliseconds(5000)) < 1);
+
+                // A node that did not acknowledge stops the scan via the break below.
+                if (_continueNode != _currentNode)
+                {
+                    _cancelNode = _currentNode;
+                    c++;
+                    // On a second consecutive miss below node 73, i jumps to 72 so the next loop
+                    // pass scans node 73; from node 73 up the scan is cancelled.
+                    if (c > 1)
+                    {
+                        if (_currentNode < 73)
+                        {
+                            i = 72;
+                            c = 0;
+                        }
+                        else
+                        {
+                            _cancel = true;
+                        }
+                    }
+                }
+                else
+                {
+                    c = 0;
+                }
+
+                if (_cancelNode == _currentNode)
+                {
+                    break;
+                }
+            }
+            WaitForCurrentNode(false);
+        }
+
+        private void WaitForCurrentNode(bool bWriting)
+        {
+            if (_currentNode > 0)
+            {
+                while (_AckBuffer.MessagesForNode(_currentNode) > 0)
+                {
+                    if (_cancel)
+                    {
+                        return;
+                    }
+                }
+
+            }
+        }
+        /// <summary>
+        /// Called per failed acknowledgement; marks that node cancelled for the scan loop.
+        /// </summary>
+        public void MessageFailed(AckMessage aMsg)
+        {
+            _cancelNode = aMsg.Node;
+        }
+
+        /// <summary>
+        /// Called per acknowledged message; lets the scan loop stop waiting on that node.
+        /// </summary>
+        public void MessageSuccess(AckMessage aMsg)
+        {
+            _continueNode = aMsg.Node;
+        }
+
+        public void Cancel()
+        {
+            _cancel = true;
+        }
+
+    }
+}
