@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Drawing;
-using CAN;
 using System.ComponentModel;
 
 namespace MRC

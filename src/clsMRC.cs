@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.Diagnostics;
-using ECG;
 using MRC.CAN;
 using MRC.ECC;
 

@@ -212,7 +212,7 @@ namespace MRC
 				{
 					byte parameterNumber = 124;
 					uint value = ConvertValue.ToUint32(MyMsg, 2, MyMsg.Len - 2);
-					ParameterDefinition parameterDefinition = _ParamInfo_ecc[parameterNumber];
+					ParameterInfo parameterDefinition = _ParamInfo_ecc[parameterNumber];
 					byte index = MyMsg.Data[1];
 					cANNode.Parameter[parameterNumber].Index[index].Value = value;
 					if (_UpdateNodeStatus != null)
@@ -228,7 +228,7 @@ namespace MRC
 				{
 					byte parameterNumber2 = 123;
 					uint value2 = ConvertValue.ToUint32(MyMsg, 2, MyMsg.Len - 2);
-					ParameterDefinition parameterDefinition2 = _ParamInfo_ecc[parameterNumber2];
+					ParameterInfo parameterDefinition2 = _ParamInfo_ecc[parameterNumber2];
 					byte index2 = MyMsg.Data[1];
 					cANNode.Parameter[parameterNumber2].Index[index2].Value = value2;
 					if (_NewParameterHandler != null)
@@ -244,7 +244,7 @@ namespace MRC
 				{
 					byte parameterNumber3 = 122;
 					uint value3 = ConvertValue.ToUint32(MyMsg, 2, MyMsg.Len - 2);
-					ParameterDefinition parameterDefinition3 = _ParamInfo_ecc[parameterNumber3];
+					ParameterInfo parameterDefinition3 = _ParamInfo_ecc[parameterNumber3];
 					byte index3 = MyMsg.Data[1];
 					cANNode.Parameter[parameterNumber3].Index[index3].Value = value3;
 					if (_NewParameterHandler != null)
@@ -260,7 +260,7 @@ namespace MRC
 						// Reply layout: Data[1] is the parameter, Data[2] the index, and the value
 						// runs from byte 3 to the end (Len - 3 bytes).
 						byte parameterNumber4 = MyMsg.Data[1];
-						ParameterDefinition parameterDefinition4 = _ParamInfo_ecc[parameterNumber4];
+						ParameterInfo parameterDefinition4 = _ParamInfo_ecc[parameterNumber4];
 						byte index4 = MyMsg.Data[2];
 						uint num = ConvertValue.ToUint32(MyMsg, 3, MyMsg.Len - 3);
 						cANNode.Parameter[parameterNumber4].Index[index4].Value = num;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CANInterface;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinToolTip;

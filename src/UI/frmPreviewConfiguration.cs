@@ -11,7 +11,6 @@ using Infragistics.Shared;
 
 using System.Collections;
 
-using PCANLight;
 
 using XmlNetworkInfo;
 
@@ -124,7 +123,7 @@ namespace MRC.UI
                 // Every value string holds four comma-separated slots; parameters with 1 or 2
                 // indexes leave the unused slots empty, so a default of 5 becomes "5,,," or
                 // "5,5,,".
-                foreach (PCANLight.ParameterInfo parami in paramList)
+                foreach (ParameterInfo parami in paramList)
                 {
                     if (paramList[parami.Name].NumIndexes == 1)
                         newNode.Parameter[System.Convert.ToByte(parami.Number)].ValueString = paramList[parami.Name].Default + ",,,";
@@ -155,7 +154,7 @@ namespace MRC.UI
                 newNode = can.Add((UInt16)System.Convert.ToUInt16(colNum), "", nodeType);
 
                 //Iterate through the parents parameters, copying them to the new node
-                foreach (PCANLight.ParameterInfo parami in paramList)
+                foreach (ParameterInfo parami in paramList)
                 {
                     // The parameter number is used as the byte index into the node's parameter
                     // table, so parameter numbers must fit in 0..255.
@@ -419,7 +418,7 @@ namespace MRC.UI
         public void SetWriteMask()
         {
 
-            PCANLight.frmNodeSelector nodesel = new frmNodeSelector(_NodeMask);
+            frmNodeSelector nodesel = new frmNodeSelector(_NodeMask);
 
             nodesel.ShowDialog(this);
 
