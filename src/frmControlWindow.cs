@@ -428,7 +428,7 @@ namespace MRC {
             if (_thisNode == NewMsg.Destination) {
               // For command 88 addressed to this node, Data[0] is stored in parameter 9 at the
               // index given by Data[2].
-              _can[_thisNode].Parameter[9].Index[NewMsg.Data[2]].Value = NewMsg.Data[0];
+              _can[_thisNode].Parameter[(byte)9].Index[NewMsg.Data[2]].Value = NewMsg.Data[0];
             }
             if (_thisNode == NewMsg.Data[0]) {
               // The bytes are passed in this order: Data[5] as the low status byte, Data[4] as the

@@ -270,17 +270,17 @@ namespace MRC
 						// changes.
 						if (parameterNumber4 == 122)
 						{
-							if ((num & 0x2000000u) == 0 && cANNode.Parameter[124].Index[index4].Value != 0)
+							if ((num & 0x2000000u) == 0 && cANNode.Parameter[(byte)124].Index[index4].Value != 0)
 							{
-								cANNode.Parameter[124].Index[index4].Value = 0u;
+								cANNode.Parameter[(byte)124].Index[index4].Value = 0u;
 								if (_NewParameterHandler != null)
 								{
 									_NewParameterHandler(MyMsg.Source, 124, index4, 0u);
 								}
 							}
-							if ((num & 0x4000000u) == 0 && cANNode.Parameter[123].Index[index4].Value != 0)
+							if ((num & 0x4000000u) == 0 && cANNode.Parameter[(byte)123].Index[index4].Value != 0)
 							{
-								cANNode.Parameter[123].Index[index4].Value = 0u;
+								cANNode.Parameter[(byte)123].Index[index4].Value = 0u;
 								if (_NewParameterHandler != null)
 								{
 									_NewParameterHandler(MyMsg.Source, 123, index4, 0u);
@@ -387,15 +387,17 @@ namespace MRC
 			_NewParameterHandler = (NewParameterValueDelegate)Delegate.Remove(_NewParameterHandler, new NewParameterValueDelegate(frmParameters.UpdateParameter));
 			_WriteOnEditHandler = (WriteOnEditDelegate)Delegate.Remove(_WriteOnEditHandler, new WriteOnEditDelegate(frmParameters.WriteOnEdit));
 			_ReloadParametersHandler = (ReloadParametersDelegate)Delegate.Remove(_ReloadParametersHandler, new ReloadParametersDelegate(frmParameters.ReloadParameters));
+			_MsgAckBuffer.MessageFailedHandler -= frmParameters.MessageFailed;
+			_MsgAckBuffer.MessageSuccessHandler -= frmParameters.MessageSuccess;
 		}
 
 		private void GatewayWindowOpen(int ProfiBusAddress)
 		{
 			frmRMGateway frmRMGateway = new frmRMGateway();
-			frmRMGateway.ShowDialog(this);
 			frmRMGateway.WriteMessageHandler += WriteMessage;
 			_NewMessageHandler = (NewMessageDelegate)Delegate.Combine(_NewMessageHandler, new NewMessageDelegate(frmRMGateway.NewMessageHandler));
 			frmRMGateway.FormClosed += GatewayFormClosed;
+			frmRMGateway.ShowDialog(this);
 		}
 
 		private void GatewayFormClosed(object sender, FormClosedEventArgs e)

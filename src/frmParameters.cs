@@ -176,17 +176,16 @@ namespace MRC
         #region Before Exit/Enter Edit
         private void fgParameters_BeforeExitEditMode(object sender, BeforeExitEditModeEventArgs e)
         {
-            UInt32 iPara;
+            Int32 iPara;
 
             String sValue = fgParameters.ActiveCell.Text;
 
-            iPara = ConvertValue.ToDecimal(sValue);
+            // ToDecimal gives -1 (as uint) for text it cannot read; held signed, that cancels the edit.
+            iPara = (Int32)ConvertValue.ToDecimal(sValue);
 
             if (!e.CancellingEditOperation)
             {
 
-                // The value is unsigned, so this test always passes; an unparsable entry is never
-                // cancelled here, and the branch that cancels the edit cannot run.
                 if (iPara >= 0)
                 {
                     int iParameter = (int)fgParameters.Rows[fgParameters.ActiveCell.Row.Index].Cells["Number"].Value;
@@ -370,9 +369,7 @@ namespace MRC
                     sValue = "";
                 else
                     sValue = tmpValue.ToString();
-                UInt32 uiValue = ConvertValue.ToDecimal(sValue);
-                // Always true for an unsigned value; a parse failure is only caught by the catch
-                // block below.
+                Int32 uiValue = (Int32)ConvertValue.ToDecimal(sValue);
                 if (uiValue >= 0)
                 {
                     sValue = Convert.ToString(uiValue, 2).PadLeft(32, '0');

@@ -181,7 +181,7 @@ namespace MRC
         {
             if (WriteMessageHandler != null)
             {
-                uint ID = ConvertValue.ToUint32(txtID.Text);
+                uint ID = ConvertValue.ToUint32("0x" + txtID.Text);
                 byte len = 0;
                 // An ID of 0 is never sent, and nothing is sent unless the DLC text parses as a
                 // byte.

@@ -137,13 +137,13 @@ namespace MRC.UI
 
                 //Addressing
                 //Sender Number
-                newNode.Parameter[8].ValueString = "2,0,0,0";
+                newNode.Parameter[(byte)8].ValueString = "2,0,0,0";
 
                 //Receiving node count and num
-                newNode.Parameter[9].ValueString = "1,,,";
+                newNode.Parameter[(byte)9].ValueString = "1,,,";
 
                 //Failsafe count and num
-                newNode.Parameter[10].ValueString = "128,129,0,0"; //Added because the MRC likes it so
+                newNode.Parameter[(byte)10].ValueString = "128,129,0,0"; //Added because the MRC likes it so
 
 #endregion
             }
@@ -162,12 +162,12 @@ namespace MRC.UI
                 }
 
                 //Set sender ids        
-                newNode.Parameter[8].ValueString = System.Convert.ToString(System.Convert.ToUInt16(colNum) + 1) + ",0,0,0";
+                newNode.Parameter[(byte)8].ValueString = System.Convert.ToString(System.Convert.ToUInt16(colNum) + 1) + ",0,0,0";
 
                 //Set receiving node addresses
-                newNode.Parameter[9].ValueString = System.Convert.ToString(System.Convert.ToUInt16(colNum)) + ",,,";
+                newNode.Parameter[(byte)9].ValueString = System.Convert.ToString(System.Convert.ToUInt16(colNum)) + ",,,";
 
-                newNode.Parameter[10].ValueString = "128,129,0,0";
+                newNode.Parameter[(byte)10].ValueString = "128,129,0,0";
             }
 
             //Create a new column and fill it with the configuration
@@ -341,15 +341,15 @@ namespace MRC.UI
                 //Check for last node
                 if (nd.Number == can.Count)
                 {
-                    nd.Parameter[9].ValueString = System.Convert.ToString(0);
+                    nd.Parameter[(byte)9].ValueString = System.Convert.ToString(0);
                 }
                 else
                 {
-                    nd.Parameter[9].ValueString = System.Convert.ToString(nd.Number + 1);
+                    nd.Parameter[(byte)9].ValueString = System.Convert.ToString(nd.Number + 1);
                 }
                 // This runs after every parameter copy, so addressing parameters 9 and 10 are
                 // always rebuilt from node numbers regardless of what was copied.
-                nd.Parameter[10].ValueString = System.Convert.ToString(nd.Number);
+                nd.Parameter[(byte)10].ValueString = System.Convert.ToString(nd.Number);
             }
 
             ultraGrid1.Refresh();
