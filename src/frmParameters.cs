@@ -158,6 +158,7 @@ namespace MRC
             // if it's the first column, then read 
             if (e.Cell.Column.Key == "Parameter")
             {
+                e.Cell.Row.Selected = true;
                 ReadParameters();
             }
             else
@@ -626,12 +627,11 @@ namespace MRC
             {
                 int Parameter = (int)fgParameters.Rows[cell.Row.Index].Cells["Number"].Value;
                 // The index is taken from the column key after its first five characters, e.g.
-                // "Index 3" gives 3. Any selected column whose key is not in the form "Index n"
-                // would make this conversion throw.
-                int Index = System.Convert.ToInt32(cell.Column.Key.Substring(5));
+                // "Index 3" gives 3; a selected cell of another column (the parameter name) gives 0.
+                int Index = cell.Column.Key.StartsWith("Index") ? System.Convert.ToInt32(cell.Column.Key.Substring(5)) : 0;
 
                 // Index columns beyond the parameter's NumIndexes are skipped.
-                if (Index <= _ParamInfo_ecc[Parameter].NumIndexes)
+                if (Index > 0 && Index <= _ParamInfo_ecc[Parameter].NumIndexes)
                 {
                     UInt32 Value = 0;
                     string val;
@@ -682,8 +682,7 @@ namespace MRC
             {
                 // Subtracting 4 from the grid column position gives the index number, so the
                 // "Index 1" to "Index 4" columns must stay at grid positions 5 to 8. A cell in any
-                // other column yields zero or a negative index, which still passes the NumIndexes
-                // check below.
+                // other column yields zero or a negative index, which is skipped below.
                 pReadParameters((int)fgParameters.Rows[cell.Row.Index].Cells["Number"].Value, cell.Column.Index - 4);
                 if (_CancelNodeMsg)
                 {
@@ -738,7 +737,7 @@ namespace MRC
             ParameterInfo tmpParameter = _ParamInfo_ecc[Parameter];
 
             // only read the indexes the parameter has
-            if ((ReadParameter != null) && (Index <= tmpParameter.NumIndexes))
+            if ((ReadParameter != null) && (Index > 0) && (Index <= tmpParameter.NumIndexes))
             {
                 // Throttle reads at eight pending messages for the read node. Application.DoEvents
                 // keeps the UI and acknowledgement handling running while waiting, so other
