@@ -4,7 +4,8 @@ namespace MRC
 {
     /// <summary>
     /// One Intel HEX record. Setting hexString parses a line ":LLAAAATT" + data + "CC" into its
-    /// fields; the checksum is not checked.
+    /// fields; the checksum is not checked. A line that is not a record reads as type 0xFF, which
+    /// the reader skips like any record that is not data.
     /// </summary>
     public class IntelData
     {
@@ -17,12 +18,19 @@ namespace MRC
         {
             set
             {
-                ByteCount = Convert.ToByte(value.Substring(1, 2), 16);
-                Address = Convert.ToUInt32(value.Substring(3, 4), 16);
-                Type = Convert.ToByte(value.Substring(7, 2), 16);
-                Data = new byte[ByteCount];
-                for (int i = 0; i < ByteCount; i++)
-                    Data[i] = Convert.ToByte(value.Substring(9 + i * 2, 2), 16);
+                try
+                {
+                    ByteCount = Convert.ToByte(value.Substring(1, 2), 16);
+                    Address = Convert.ToUInt32(value.Substring(3, 4), 16);
+                    Type = Convert.ToByte(value.Substring(7, 2), 16);
+                    Data = new byte[ByteCount];
+                    for (int i = 0; i < ByteCount; i++)
+                        Data[i] = Convert.ToByte(value.Substring(9 + i * 2, 2), 16);
+                }
+                catch (Exception)
+                {
+                    Type = 0xFF;
+                }
             }
         }
     }

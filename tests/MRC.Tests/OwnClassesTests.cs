@@ -68,7 +68,7 @@ namespace MRC.Tests
         }
 
         [Fact]
-        public void IntelDataParsesDataAndEndRecords()
+        public void IntelDataParsesRecordsAndMarksOtherLines()
         {
             IntelData record = new IntelData();
             record.hexString = ":0408000021460136F3";
@@ -80,6 +80,9 @@ namespace MRC.Tests
             record.hexString = ":00000001FF";
             Assert.Equal(1, record.Type);
             Assert.Empty(record.Data);
+
+            record.hexString = "not a record";
+            Assert.Equal(0xFF, record.Type);
         }
     }
 }
