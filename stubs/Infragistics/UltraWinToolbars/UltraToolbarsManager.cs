@@ -376,6 +376,10 @@ namespace Infragistics.Win.UltraWinToolbars
                 if (control is ButtonBase button)
                 {
                     bool pressed = control is CheckBox check && (check.Checked = ((StateButtonTool)tool).Checked);
+                    if (control is CheckBox)
+                    {
+                        control.BackColor = pressed ? Color.LightSkyBlue : SystemColors.Control;
+                    }
                     button.Text = caption;
                     button.Image = ToolImage(tool, large, pressed);
                     button.TextImageRelation = large ? TextImageRelation.ImageAboveText : TextImageRelation.ImageBeforeText;
