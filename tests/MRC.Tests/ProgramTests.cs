@@ -8,6 +8,9 @@ using System.Windows.Forms;
 using MRC.CAN;
 using Xunit;
 
+// Mono's WinForms is not safe for windows made on several threads at once: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace MRC.Tests
 {
     /// <summary>
