@@ -419,6 +419,28 @@ namespace MRC
 							}
 						}
 					}
+					else if (sText.StartsWith("'"))
+					{
+						// The viewer's own log: Time, ID (hex with a trailing h, 8 digits for an
+						// extended frame), Type, Node, DLC, D0-D7 and Message, comma-joined.
+						try
+						{
+							string[] cells = sText.Substring(1).Split(',');
+							string sID = cells[1].TrimEnd('h');
+							CanID = ConvertValue.ToUint32("0x" + sID);
+							byte.TryParse(cells[4], out nLen);
+							data = new byte[8];
+							for (int i = 0; i < nLen && i < 8; i++)
+							{
+								data[i] = ConvertValue.ToByte(cells[5 + i], "hex");
+							}
+							NewMessageHandler(new CANMessage(CanID, sID.Length == 8 ? MsgTypes.Extended : MsgTypes.MSGTYPE_STANDARD, nLen, data));
+						}
+						catch (Exception)
+						{
+							// A line cut short is skipped, as in a trace file.
+						}
+					}
 				}
 
 				//Update the display to show all the data.

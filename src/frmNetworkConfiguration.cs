@@ -247,15 +247,15 @@ namespace MRC
             {
                 nMask.Node = i;
                 nodeMaskIndex = (i - 1) / 24;
-                // In this loop _currentNode is advanced for every node, selected or not. The drain
-                // and summary step below therefore only sees the node that was just set.
-                if (_cancelNode == _currentNode)
-                    _currentNode = 0;
-                _cancelNode = 0;
-                _currentNode = i;
                 if ((nMask.GetMask(nodeMaskIndex) & _selectedNodes.GetMask(nodeMaskIndex) & 0xffffff) > 0)
                 {
+                    // The previous selected node is drained and its Write result reported (and
+                    // rebooted) before _currentNode moves on to this one.
                     WaitForCurrentNode(true);
+                    if (_cancelNode == _currentNode)
+                        _currentNode = 0;
+                    _cancelNode = 0;
+                    _currentNode = i;
                     // Only parameter values stored for this node in the network snapshot are
                     // written. Each value's parameter number must exist in _paramList.
                     foreach (ParameterValueInfo pVal in _canNetworkInfo[_currentNode].Parameter)

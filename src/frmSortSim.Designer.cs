@@ -294,6 +294,7 @@ namespace MRC
             this.btnSave.TabIndex = 52;
             this.btnSave.Text = "Save";
             this.btnSave.UseVisualStyleBackColor = true;
+            this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
             // chkSortationEnable
             // 

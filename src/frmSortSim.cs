@@ -167,7 +167,7 @@ namespace MRC
 
                     CANMessage ConfResponse = new CANMessage();
                     ConfResponse.MsgType = MsgTypes.MSG_EXTENDED;
-                    ConfResponse.ID = myNode.GetMask(0);
+                    ConfResponse.ID = myNode.GetMask((_node - 1) / 24);
                     // The response is 5 bytes: the echoed Data[0], 0x07, the two product ID bytes
                     // in request order, then the chosen path.
                     ConfResponse.Len = 5;

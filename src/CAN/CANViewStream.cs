@@ -84,7 +84,9 @@ namespace MRC.CAN
 
         public CANResult Close()
         {
-            _stream?.Close();
+            Stream stream = _stream;
+            _stream = null;
+            stream?.Close();
             return CANResult.CAN_OK;
         }
 

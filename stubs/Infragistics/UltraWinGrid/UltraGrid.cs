@@ -503,6 +503,14 @@ namespace Infragistics.Win.UltraWinGrid
             try { return base.ProcessDialogKey(keyData); } finally { _keyDown = false; }
         }
 
+        // While a cell is edited, keys (Home and End too) belong to its editor: focus that comes
+        // back to the grid, as after a refused exit, goes on to the editor.
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            Editor?.Focus();
+        }
+
         protected override void OnScroll(ScrollEventArgs e)
         {
             ExitEdit(false);

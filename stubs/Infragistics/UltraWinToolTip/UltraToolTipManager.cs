@@ -50,8 +50,13 @@ namespace Infragistics.Win.UltraWinToolTip
 
         public Appearance Appearance { get; private set; }
 
+        // The tip goes when the mouse leaves the control it belongs to.
         public void SetUltraToolTip(Control control, UltraToolTipInfo info)
         {
+            if (!_infos.ContainsKey(control))
+            {
+                control.MouseLeave += (s, e) => HideToolTip();
+            }
             _infos[control] = info;
         }
 
