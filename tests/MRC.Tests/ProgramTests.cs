@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -7,6 +8,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using MRC.CAN;
 using Xunit;
+using static MRC.Tests.Ui;
 
 // Mono's WinForms is not safe for windows made on several threads at once: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -18,16 +20,6 @@ namespace MRC.Tests
     /// </summary>
     public class ProgramTests
     {
-        static IEnumerable<Control> All(Control parent)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in All(child))
-                    yield return grandChild;
-            }
-        }
-
         static Button NodeButton(frmNodeStatus pane, int node)
         {
             return All(pane).OfType<Button>().Single(b => b.Text == node.ToString());
@@ -36,15 +28,11 @@ namespace MRC.Tests
         [Fact]
         public void MainWindowStartsWithNodePaneAndParameterDefinitions()
         {
-            // As from the README: started in MRC's output folder, beside Parameters.xml and MessageTypes.xml.
-            Directory.SetCurrentDirectory(AppDomain.CurrentDomain.BaseDirectory);
-            frmMain main = new frmMain();
-            main.Show();
-            Application.DoEvents();
+            frmMain main = StartMain(null);
 
             frmNodeStatus pane = All(main).OfType<frmNodeStatus>().Single();
             Assert.Equal(96, All(pane).OfType<Button>().Count(b => int.TryParse(b.Text, out int n) && n >= 1 && n <= 96));
-            ParameterList definitions = (ParameterList)typeof(frmMain).GetField("_ParamInfo_ecc", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+            ParameterList definitions = Get<ParameterList>(main, "_ParamInfo_ecc");
             Assert.Equal("Zone Faults", definitions[124].Name);
             main.Close();
         }
@@ -87,6 +75,41 @@ namespace MRC.Tests
             form.Close();
 
             Assert.Equal(new uint[] { 0x00850401, 0x00900A0B }, sent.Select(m => m.ID));
+        }
+
+        [Fact]
+        public void GlobalJogOnAsksThenSendsItsCommandToAllNodes()
+        {
+            TestBus bus = new TestBus();
+            frmMain main = StartMain(bus);
+            AnswerMessageBox("No");
+            ClickTool(main, "Global Jog On");
+            AnswerMessageBox("Yes");
+            ClickTool(main, "Global Jog On");
+            main.Close();
+
+            CANMessage jog = bus.Sent.Single();
+            Assert.Equal(0x280u, jog.ID);
+            Assert.Equal(11, jog.Data[1]);
+        }
+
+        [Fact]
+        public void SavedParameterSetComesBackAfterReset()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "mrc_set_" + Process.GetCurrentProcess().Id + ".xml");
+            TestBus bus = new TestBus();
+            frmMain main = StartMain(bus);
+            Receive(main, bus, "T00900005701 5A0100000123".Replace(" ", ""));
+            AnswerFileDialog(file);
+            ClickTool(main, "Save");
+            ClickTool(main, "Reset");
+            Assert.Equal(0u, Get<CANNetwork>(main, "_can")[(byte)5].Parameter[(byte)90].Index[1].Value);
+            AnswerFileDialog(file);
+            ClickTool(main, "Load");
+            main.Close();
+            File.Delete(file);
+
+            Assert.Equal(0x123u, Get<CANNetwork>(main, "_can")[(byte)5].Parameter[(byte)90].Index[1].Value);
         }
     }
 }

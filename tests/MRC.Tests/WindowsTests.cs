@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Xml;
 using MRC.CAN;
 using Xunit;
+using static MRC.Tests.Ui;
 
 namespace MRC.Tests
 {
@@ -16,11 +17,6 @@ namespace MRC.Tests
     /// </summary>
     public class WindowsTests
     {
-        static T Find<T>(Form form, string name) where T : Control
-        {
-            return (T)form.Controls.Find(name, true)[0];
-        }
-
         static ParameterList Params()
         {
             XmlDocument doc = new XmlDocument();
