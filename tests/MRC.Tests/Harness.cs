@@ -107,10 +107,10 @@ namespace MRC.Tests
             Call(main, "ReadBuffer", (byte)0, (byte)0);
         }
 
-        // A ribbon or menu tool clicked, by its key.
-        public static void ClickTool(frmMain main, string key)
+        // A ribbon or menu tool of a window's toolbars clicked, by its key.
+        public static void ClickTool(Form window, string key, string toolbars = "ultraToolbarsManager1")
         {
-            Call(Get<UltraToolbarsManager>(main, "ultraToolbarsManager1").Tools[key], "Click");
+            Call(Get<UltraToolbarsManager>(window, toolbars).Tools[key], "Click");
         }
 
         // The next message box is answered with the button of this text.
