@@ -480,9 +480,9 @@ namespace MRC {
                   StatusFlags |= (uint) NewMsg.Data[6];
                   ((Label) _CPIn[ArrayID][_CPIn[ArrayID].Count - 1]).Text = NewMsg.Data[4].ToString();
                   foreach (StatusLabel BIT in _CPIn[ArrayID]) {
-                    // Only labels whose current Value shares a bit with 0xFF009C take the new
-                    // flags; every other label keeps the value it already has.
-                    if ((0xFF009Cu & BIT.Value) > 0) {
+                    // Only labels whose own Mask bit lies in 0xFF009C (ZRL, ZRT, PES, RTS, EM)
+                    // take the new flags; every other label keeps the value it already has.
+                    if ((0xFF009Cu & BIT.Mask) > 0) {
                       BIT.Value = StatusFlags;
                     }
                   }

@@ -68,6 +68,13 @@ namespace MRC.Tests
             Assert.Equal(Color.Lime, ((Label)column.Single(l => l.Text == "FLT")).BackColor);
             Assert.Equal("7", column.Last().Text);
             Assert.DoesNotContain(All(control).OfType<StatusLabel>(), l => l.On && l.Left != cp2);
+
+            // Command 104 to node 5, seq 0x11, page 80, control point 1, EM 7, flags 0x019C: only
+            // labels in 0xFF009C take it, so ZRL, ZRT, PES and RTS light and FLT (256) stays off.
+            Receive(main, bus, "t68570511500107019C");
+            int cp1 = Find<Label>(control, "lblCP1").Left;
+            Assert.Equal(new[] { "ZRL", "ZRT", "PES", "RTS" },
+                All(control).OfType<StatusLabel>().Where(l => l.Left == cp1 && l.On).Select(l => l.Text));
             main.Close();
         }
 
