@@ -13,7 +13,8 @@ namespace MRC
     {
         public void Add(AckMessage aMsg)
         {
-            this.List.Add(aMsg);
+            lock (this.List)
+                this.List.Add(aMsg);
         }
         /// <summary>
         /// The first send has already happened, so NumTries starts at 1 and the first retry falls
@@ -30,7 +31,8 @@ namespace MRC
             aMsg.RetryInterval = Interval;
             aMsg.Msg = Msg;
             aMsg.SendTimeStamp = DateTime.Now.AddMilliseconds(Interval);
-            this.List.Add(aMsg);
+            lock (this.List)
+                this.List.Add(aMsg);
         }
         /// <summary>
         /// Same as the plain Add but marks the entry as a write and keeps the value being written,
@@ -49,7 +51,8 @@ namespace MRC
             aMsg.RetryInterval = Interval;
             aMsg.Msg = Msg;
             aMsg.SendTimeStamp = DateTime.Now.AddMilliseconds(Interval);
-            this.List.Add(aMsg);
+            lock (this.List)
+                this.List.Add(aMsg);
         }
         /// <summary>
         /// Walks backwards so RemoveAt does not shift entries that are still to be checked. Every

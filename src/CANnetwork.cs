@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Diagnostics;
+using System.Linq;
 
 
 
@@ -157,7 +158,7 @@ namespace MRC
         /// <param name="Node"></param>
         public void SetNode(byte Node)
         {
-            if (0 <= Node && Node < 97)
+            if (0 < Node && Node < 97)
             {
                 // Example: node 30 is page 1, and 30 - 24 - 1 = 5, so bit 5 (0x20) is ORed in.
                 // Nodes already set stay set.
@@ -282,7 +283,7 @@ namespace MRC
         /// <returns></returns>
         public override bool Equals(object obj)
         {
-            bool Retval = true;
+            bool Retval = (obj.GetType() == this.GetType());
             // Two ExtendedNodes are equal when all four masks match, upper page bytes included.
             if (obj.GetType() == this.GetType())
             {
@@ -305,9 +306,8 @@ namespace MRC
         /// <returns></returns>
         public override int GetHashCode()
         {
-            // The base hash is used here, so it does not follow the mask comparison that Equals
-            // makes.
-            return base.GetHashCode();
+            // Made from the four masks, so nodes that Equals finds equal hash alike.
+            return (int)(_nodeMask[0] ^ _nodeMask[1] ^ _nodeMask[2] ^ _nodeMask[3]);
         }
 
         public override string ToString()
@@ -865,12 +865,12 @@ namespace MRC
             {
                 try
                 {
-                    ((ParameterIndexValue)List[Index]).Value = value.Value;
+                    List.Cast<ParameterIndexValue>().First(Param => Param.Index == Index).Value = value.Value;
                 }
                 catch (Exception)
                 {
-                    // When that position fails, a value for indexes 1 to 4 is appended, and any
-                    // other index rethrows the exception.
+                    // When no entry holds that index, a value for indexes 1 to 4 is appended, and
+                    // any other index rethrows the exception.
                     if ((Index >= 1) && (Index <= 4))
                     {
                         List.Add(value);

@@ -53,6 +53,7 @@ namespace MRC
             Param.Write = Write;
             Param.RebootReq = Reboot;
             Param.GridRow = GridRow;
+            Param.FormattedTextToolTip = ToolTip;
             Add(Param);
             return Param;
         }
@@ -398,21 +399,22 @@ namespace MRC
             {
                 _ToolTipFormattedText = _ToolTipFormattedText + "<br/>";
                 // Lines break at the first space at or after character 100, so a line can run past
-                // 100. If there is no space after 100, the rest is kept whole. Each break cuts
-                // _Description down to its remaining tail.
-                while (_Description.Length > 100)
+                // 100. If there is no space after 100, the rest is kept whole. Each break cuts a
+                // copy of the description down to its remaining tail.
+                string Desc = _Description;
+                while (Desc.Length > 100)
                 {
                     int Pos;
-                    Pos = _Description.IndexOf(' ', 100);
+                    Pos = Desc.IndexOf(' ', 100);
                     if (Pos > 0)
                     {
-                        _ToolTipFormattedText = _ToolTipFormattedText + _Description.Substring(0, Pos) + "<br/>";
-                        _Description = _Description.Substring(Pos);
+                        _ToolTipFormattedText = _ToolTipFormattedText + Desc.Substring(0, Pos) + "<br/>";
+                        Desc = Desc.Substring(Pos);
                     }
                     else
                         break;
                 }
-                _ToolTipFormattedText = _ToolTipFormattedText + _Description;
+                _ToolTipFormattedText = _ToolTipFormattedText + Desc;
             }
         }
 

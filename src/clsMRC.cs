@@ -43,6 +43,9 @@ namespace MRC
         public static uint ToDecimal(string value)
         {
             int iValue = -1;
+            uint uValue;
+            if (UInt32.TryParse(value, out uValue))
+                return uValue;
             if (Int32.TryParse(value, out iValue) == false)
             {
                 if (value.StartsWith("b", StringComparison.OrdinalIgnoreCase))
@@ -273,6 +276,7 @@ namespace MRC
                             bUSrcIds = false;
                             bUDestIds = false;
                             bMsgDetails = false;
+                            bMsgisForNode = false;
                             if (NewMsg.MsgType == Fd1.MsgType)
                             {
                                 if (NewMsg.MsgType == MsgTypes.Extended)
@@ -281,9 +285,9 @@ namespace MRC
                                     {
                                         if (Fd1.Exclude == true)
                                         {
-                                            bBlock = true;
-                                            // no break
-                                            // could have multiple message exclusion filters
+                                            // An exclude rule whose IDs match goes on to its byte
+                                            // filters, and blocks when it has none.
+                                            bMsgisForNode = ((Fd1.DestinationID == 0xFF) || (NewMsg.Destination == Fd1.DestinationID)) && ((Fd1.SourceID == 0xFF) || (NewMsg.Source == Fd1.SourceID));
                                         }
                                         else
                                         {
@@ -298,9 +302,15 @@ namespace MRC
                                         }
                                     }
                                 }
+                                // A standard rule (AddFilter) matches on the message's whole ID.
+                                else if (NewMsg.ID == Fd1.ID)
+                                {
+                                    bMsgisForNode = Fd1.Exclude;
+                                    bMsgDetails = !Fd1.Exclude;
+                                }
 
-                                // bMsgisForNode is never set to true, so byte filters are only
-                                // checked after an include rule's IDs match.
+                                // bMsgisForNode marks a matching exclude rule: its byte filters
+                                // block, and with none set the message is blocked.
                                 if (bMsgDetails | bMsgisForNode)
                                 {
                                     bool bByteFiltersSet = false;
@@ -725,7 +735,7 @@ namespace MRC
         {
             if (xmleMessageType.ChildNodes.Count > 0)
             {
-                foreach (XmlElement xmleMsgField in xmleMessageType)
+                foreach (XmlElement xmleMsgField in xmleMessageType.SelectNodes("*"))
                 {
                     MessageField field = this.Add(
                         Convert.ToInt16(xmleMsgField.GetAttribute("DataByte")),
@@ -865,7 +875,7 @@ namespace MRC
         {
             if (xmleField.ChildNodes.Count > 0)
             {
-                foreach (XmlElement xmleMsgFlags in xmleField)
+                foreach (XmlElement xmleMsgFlags in xmleField.SelectNodes("*"))
                 {
                     Add(Convert.ToInt16(xmleMsgFlags.GetAttribute("index")),
                                         xmleMsgFlags.GetAttribute("OnText"),

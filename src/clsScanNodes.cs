@@ -13,9 +13,9 @@ namespace MRC
         public delegate byte ReadParameterDelegate(ExtendedNode NodeMask, int Parameter, int Index);
 
         public ReadParameterDelegate ReadParameter;
-        private byte _cancelNode;
-        private byte _continueNode;
-        private bool _cancel;
+        private volatile byte _cancelNode;
+        private volatile byte _continueNode;
+        private volatile bool _cancel;
 
         public clsScanNodes(AckBuffer Buffer, CANNetwork NetworkInfo, ParameterList ParamInfo)
         {
@@ -75,7 +75,8 @@ namespace MRC
                 {
                 } while ((!(_continueNode == _currentNode)) & DateTime.Now.CompareTo(tstart.AddMilliseconds(5000)) < 1);
 
-                // A node that did not acknowledge stops the scan via the break below.
+                // A node that did not acknowledge is counted; two misses in a row skip ahead or
+                // cancel the scan.
                 if (_continueNode != _currentNode)
                 {
                     _cancelNode = _currentNode;
@@ -100,7 +101,7 @@ namespace MRC
                     c = 0;
                 }
 
-                if (_cancelNode == _currentNode)
+                if (_cancel)
                 {
                     break;
                 }

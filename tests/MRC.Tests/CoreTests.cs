@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Threading.Tasks;
 using System.Xml;
 using MRC;
 using MRC.CAN;
@@ -29,6 +32,7 @@ namespace MRC.Tests
             ExtendedNode all = new ExtendedNode(true);
             Assert.Equal(24, all.GetCount(3));
             Assert.Equal("1-24,25-48,49-72,73-96", all.ToString());
+            Assert.False(new ExtendedNode(1).Equals("1"));
         }
 
         [Fact]
@@ -56,6 +60,16 @@ namespace MRC.Tests
             buffer.Remove(Reply(5, 144, 7, 122, 1, 0));
             Assert.Equal(5, Assert.Single(succeeded).Node);
             Assert.Empty(buffer);
+
+            // An Add waits while the read or timer thread holds the list.
+            Task add;
+            lock (buffer)
+            {
+                add = Task.Run(() => buffer.Add(read, 5, 2, 60000));
+                Assert.False(add.Wait(200));
+            }
+            add.Wait();
+            Assert.Equal(1, buffer.MessagesForNode(5));
         }
 
         [Fact]
@@ -83,6 +97,24 @@ namespace MRC.Tests
             MessageFilter node = new MessageFilter();
             node.Node = 6;
             Assert.False(node.AllowMessage(read122));
+
+            // An exclude rule blocks only what its bytes and IDs pick.
+            MessageFilter excludeBytes = new MessageFilter();
+            FilterData rule = excludeBytes.AddExtendedFilter(144);
+            rule.AddByteFilter(1, 122, false);
+            rule.Exclude = true;
+            Assert.False(excludeBytes.AllowMessage(read122));
+            Assert.True(excludeBytes.AllowMessage(read123));
+            MessageFilter excludeSource = new MessageFilter();
+            rule = excludeSource.AddExtendedFilter(144);
+            rule.SourceID = 6;
+            rule.Exclude = true;
+            Assert.True(excludeSource.AllowMessage(read122));
+
+            MessageFilter standard = new MessageFilter();
+            standard.AddFilter(0x585);
+            Assert.True(standard.AllowMessage(new CANMessage(0x585, MsgTypes.MSGTYPE_STANDARD, 1, new byte[] { 1 })));
+            Assert.False(standard.AllowMessage(new CANMessage(0x586, MsgTypes.MSGTYPE_STANDARD, 1, new byte[] { 1 })));
         }
 
         [Fact]
@@ -105,8 +137,9 @@ namespace MRC.Tests
         [Fact]
         public void ParameterListReadsDefinition()
         {
+            string description = "Zone faults " + new string('x', 100) + " end";
             XmlDocument doc = new XmlDocument();
-            doc.LoadXml("<P number=\"124\" name=\"Faults\" description=\"Zone faults\" uom=\"bits\" default=\"0\" display=\"hex\" index_count=\"4\" bytes=\"4\" devicetype=\"2\" write=\"yes\">" +
+            doc.LoadXml("<P number=\"124\" name=\"Faults\" description=\"" + description + "\" uom=\"bits\" default=\"0\" display=\"hex\" index_count=\"4\" bytes=\"4\" devicetype=\"2\" write=\"yes\">" +
                 "<Flags><Flag byte=\"1\" bit=\"2\" description=\"Motor stalled\"/></Flags>" +
                 "<RangeValues><Value value=\"0\" description=\"None\"/></RangeValues></P>");
             ParameterList list = new ParameterList();
@@ -123,6 +156,7 @@ namespace MRC.Tests
             Assert.Contains("Faults", info.FormattedTextToolTip);
             Assert.Contains("Motor stalled", info.FormattedTextToolTip);
             Assert.Contains("None", info.FormattedTextToolTip);
+            Assert.Equal(description, info.Description);
         }
 
         [Fact]
@@ -132,6 +166,31 @@ namespace MRC.Tests
             value.ValueString = "5,,7";
             Assert.Equal("5,,7,", value.ValueString);
             Assert.False(value.Index[2].Set);
+            value.Index[3] = new ParameterIndexValue { Value = 9 };
+            Assert.Equal("5,,9,", value.ValueString);
+        }
+
+        [Fact]
+        public void ScanGoesOnPastANodeThatDoesNotAnswer()
+        {
+            // clsScanNodes is internal to MRC; nodes 1 and 3 answer at once, node 2 never.
+            Type type = typeof(AckBuffer).Assembly.GetType("MRC.clsScanNodes");
+            object scan = Activator.CreateInstance(type, new AckBuffer(), new CANNetwork(), new ParameterList());
+            List<byte> read = new List<byte>();
+            Func<ExtendedNode, int, int, byte> answer = (mask, parameter, index) =>
+            {
+                read.Add(mask.Node);
+                if (mask.Node != 2)
+                    type.GetMethod("MessageSuccess").Invoke(scan, new object[] { new AckMessage { Node = mask.Node } });
+                if (mask.Node == 3)
+                    type.GetMethod("Cancel").Invoke(scan, null);
+                return 0;
+            };
+            type.GetField("ReadParameter").SetValue(scan, Delegate.CreateDelegate(type.GetNestedType("ReadParameterDelegate"), answer.Target, answer.Method));
+
+            type.GetMethod("ScanNetworkWrk", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scan, null);
+
+            Assert.Equal(new byte[] { 1, 2, 3 }, read);
         }
 
         [Fact]
