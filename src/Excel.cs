@@ -33,10 +33,9 @@ namespace MRC
             catch (Exception e)
             {
                 MessageBox.Show(e.Message, "Load Parmeters from Excel Workbook");
+                return false;
             }
 
-            // Returns true even when an exception was shown, so the result does not report
-            // success.
             return true;
         }
         private static void ReadWorkSheet(Worksheet shtNode, int page, CANNetwork can, ParameterList param_list)
@@ -111,8 +110,8 @@ namespace MRC
             catch (Exception e)
             {
                 MessageBox.Show(e.Message, "Save Parameters to Excel Workbook");
+                return false;
             }
-            // Returns true whether or not the save succeeded.
             return true;
         }
         private static void CreateWorkSheet(Worksheet shtNode, int page, CANNetwork can, ParameterList param_list)

@@ -4,6 +4,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
@@ -110,7 +111,7 @@ namespace MRC
             
             // Any existing Escape mapping is removed so that the one added below alone decides
             // what Escape does.
-            foreach (GridKeyActionMapping mapping in this.KeyActionMappings)
+            foreach (GridKeyActionMapping mapping in this.KeyActionMappings.Cast<GridKeyActionMapping>().ToList())
             {
                 if (mapping.KeyCode == Keys.Escape)
                 {
@@ -164,7 +165,7 @@ namespace MRC
                         this.BeginUpdate();
                         for (int i = 0; i < ds.Rows.Count; i++)
                         {
-                            ds.Rows[i].SetCellValue("Parameter", ds.Rows[i].GetCellValue("Name").ToString() + " (" + ds.Rows[i].GetCellValue("Number").ToString() + ")");
+                            ds.Rows[i].SetCellValue("Parameter", Convert.ToString(ds.Rows[i].GetCellValue("Name")) + " (" + Convert.ToString(ds.Rows[i].GetCellValue("Number")) + ")");
                         }
                         this.EndUpdate();
                         siColumn1 = SortIndicator.Ascending;
@@ -174,7 +175,7 @@ namespace MRC
                         this.BeginUpdate();
                         for (int i = 0; i < ds.Rows.Count; i++)
                         {
-                            ds.Rows[i].SetCellValue("Parameter", ds.Rows[i].GetCellValue("Number").ToString() + " - " + ds.Rows[i].GetCellValue("Name").ToString());
+                            ds.Rows[i].SetCellValue("Parameter", Convert.ToString(ds.Rows[i].GetCellValue("Number")) + " - " + Convert.ToString(ds.Rows[i].GetCellValue("Name")));
                         }
                         this.EndUpdate();
                         siColumn1 = SortIndicator.None;

@@ -144,10 +144,10 @@ namespace MRC
         {
 			SuspendLayout();
 
-			BackColor = Color.DarkGray;
+			base.BackColor = Color.DarkGray;
 			BorderStyle = BorderStyle.FixedSingle;
 			Font = new Font("Microsoft Sans Serif", 9.75f, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-			ForeColor = Color.White;
+			base.ForeColor = Color.White;
 			Size = new Size(218, 148);
 			TextAlign = ContentAlignment.MiddleCenter;
 

@@ -1408,9 +1408,17 @@ namespace MRC
 				// The whole network model, including every node's cached parameters, is
 				// serialized.
 				System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(CANNetwork));
-				System.IO.TextWriter textWriter = new System.IO.StreamWriter(saveFileDialog.FileName);
-				xmlSerializer.Serialize(textWriter, _can);
-				textWriter.Close();
+				try
+				{
+					using (System.IO.TextWriter textWriter = new System.IO.StreamWriter(saveFileDialog.FileName))
+					{
+						xmlSerializer.Serialize(textWriter, _can);
+					}
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show(ex.Message, "Save Parameter");
+				}
 			}
 		}
 
@@ -1431,11 +1439,12 @@ namespace MRC
 					else
 					{
 						System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(CANNetwork));
-						System.IO.FileStream fileStream = new System.IO.FileStream(openFileDialog.FileName, System.IO.FileMode.Open);
-						// XML loading replaces _can with a new instance, so reload listeners are
-						// handed the new object. Spreadsheet import fills the existing one.
-						_can = (CANNetwork)xmlSerializer.Deserialize(fileStream);
-						fileStream.Close();
+						using (System.IO.FileStream fileStream = new System.IO.FileStream(openFileDialog.FileName, System.IO.FileMode.Open))
+						{
+							// XML loading replaces _can with a new instance, so reload listeners are
+							// handed the new object. Spreadsheet import fills the existing one.
+							_can = (CANNetwork)xmlSerializer.Deserialize(fileStream);
+						}
 					}
 					if (_ReloadParametersHandler != null)
 					{
@@ -1671,6 +1680,7 @@ namespace MRC
 				tmrRead.Enabled = false;
 				tmrPoll.Enabled = false;
 				cANResult = CAN_IF.Close();
+				CAN_IF = null;
 			}
 			if (stateButtonTool.Checked)
 			{
@@ -2034,7 +2044,7 @@ namespace MRC
 					rbInitCard_Click(e.Tool);
 					break;
 				case "Baudrate":
-					rbInitCard_Click(e.Tool);
+					// The rate is read from the combo by pGetBaudrate when connecting.
 					break;
 				}
 			}

@@ -42,6 +42,10 @@ namespace MRC.Tests
             Call(grid, "OnMouseDown", At(grid, 9, "Index 1"));
             All(grid).OfType<TextBox>().Single().Text = "12";
             grid.PerformAction(UltraGridAction.ExitEditMode);
+
+            // Closed, the window no longer hears from the ack buffer.
+            form.Close();
+            Assert.DoesNotContain(Get<AckBuffer>(main, "_MsgAckBuffer").MessageSuccessHandler.GetInvocationList(), d => d.Target == form);
             main.Close();
 
             CANMessage write = bus.Sent.Single(m => m.Data[1] == 16);
@@ -60,6 +64,7 @@ namespace MRC.Tests
             Assert.All(keys, k => Assert.False(tools[k].SharedProps.Visible, k));
             ClickTool(main, "EngineeringUser");
             Assert.All(keys, k => Assert.True(tools[k].SharedProps.Visible, k));
+            ClickTool(main, "Baudrate");
             Assert.False(tools["Get FRAM"].SharedProps.Visible);
             main.Close();
         }

@@ -289,7 +289,6 @@ namespace Infragistics.Win.UltraWinGrid
         }
     }
 
-    // Enumeration works on a copy, so mappings can be removed while looping over them.
     public class GridKeyActionMappings : IEnumerable
     {
         private List<GridKeyActionMapping> _list = new List<GridKeyActionMapping>
@@ -311,7 +310,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         public IEnumerator GetEnumerator()
         {
-            return _list.ToArray().GetEnumerator();
+            return _list.GetEnumerator();
         }
     }
 }
