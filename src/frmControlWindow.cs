@@ -451,6 +451,8 @@ namespace MRC {
               ((StatusLabel) _OutputLEDs[1]).On = (NewMsg.Data[3] & 0x02) > 0;
               ((StatusLabel) _OutputLEDs[2]).On = (NewMsg.Data[3] & 0x04) > 0;
               ((StatusLabel) _OutputLEDs[3]).On = (NewMsg.Data[3] & 0x08) > 0;
+              // The states shown are also the ones the next output click toggles and sends.
+              _OutputStates = (byte) (NewMsg.Data[3] & 0x0F);
               chkRespond.Checked = false;
             }
           } else {

@@ -54,7 +54,7 @@ namespace MRC.Tests
         }
 
         [Fact]
-        public void ControlWindowHeartbeatLightsItsControlPointFlags()
+        public void ControlWindowLightsFlagsAndTogglesReceivedOutputs()
         {
             TestBus bus = new TestBus();
             frmMain main = StartMain(bus);
@@ -75,7 +75,16 @@ namespace MRC.Tests
             int cp1 = Find<Label>(control, "lblCP1").Left;
             Assert.Equal(new[] { "ZRL", "ZRT", "PES", "RTS" },
                 All(control).OfType<StatusLabel>().Where(l => l.Left == cp1 && l.On).Select(l => l.Text));
+
+            // Output states of I/O node 30 (0x1E), seq 1: outputs 1 and 3 on. Output 2 clicked
+            // under Control adds its own to them.
+            Call(main, "OpenWindow", "control", (byte)30);
+            frmControlWindow io = main.MdiChildren.OfType<frmControlWindow>().Single(w => w.Text.StartsWith("Node 30 "));
+            Receive(main, bus, "t64041E010105");
+            Find<CheckBox>(io, "chkRespond").Checked = true;
+            Call(All(io).OfType<StatusLabel>().Single(l => l.Text == "Output 2"), "OnClick", EventArgs.Empty);
             main.Close();
+            Assert.Equal(new[] { "t64041E010107" }, bus.SentText);
         }
 
         [Fact]
