@@ -31,6 +31,7 @@ namespace MRC
         private DeviceType _deviceType;
         private byte _thisNode;
         private ExtendedNode _thisNodeMask = new ExtendedNode();
+        private bool _polling;
 
         /// <summary>
         /// ReadParameterHandler's return value is never used here; replies arrive through
@@ -155,11 +156,12 @@ namespace MRC
             Infragistics.Win.UltraWinDataSource.UltraDataRow dr = udsData.Rows.Add();
             dr.SetCellValue("Type", Type);
             // The whole row starts in the off colours. The Type cell alone holds the on colours,
-            // which UpdateParameter copies into lit cells.
-            ugStatus.Rows[dr.Index].CellAppearance.BackColor = Color.DarkGray;
-            ugStatus.Rows[dr.Index].CellAppearance.ForeColor = Color.White;
-            ugStatus.Rows[dr.Index].Cells["Type"].Appearance.BackColor = BackGroundOn;
-            ugStatus.Rows[dr.Index].Cells["Type"].Appearance.ForeColor = ForeGroundOn;
+            // which UpdateParameter copies into lit cells. As there, the grid row is found by list
+            // index, because a sorted grid shows its rows in another order.
+            ugStatus.Rows.GetRowWithListIndex(dr.Index).CellAppearance.BackColor = Color.DarkGray;
+            ugStatus.Rows.GetRowWithListIndex(dr.Index).CellAppearance.ForeColor = Color.White;
+            ugStatus.Rows.GetRowWithListIndex(dr.Index).Cells["Type"].Appearance.BackColor = BackGroundOn;
+            ugStatus.Rows.GetRowWithListIndex(dr.Index).Cells["Type"].Appearance.ForeColor = ForeGroundOn;
             dr.SetCellValue("Parameter", Parameter);
             dr.SetCellValue("Mask", Mask);
             // Fills columns "Index 1" to "Index N", so NumberIndex must not exceed 4, the number
@@ -291,9 +293,9 @@ namespace MRC
                     }
                     if (Parameter == A2D_VOLTAGE_PARAMETER && Index == 1)
                     {
-                        // Scale 0.384 per count, for example 100 gives 38.4 VDC. The bar maximum
-                        // of 58 is reached near a raw value of 151.
-                        vbVoltage.Value = (int)(Value * 0.384);
+                        // Scale 0.384 per count, for example 100 gives 38.4 VDC. The bar stops at
+                        // its maximum of 58, reached near a raw value of 151.
+                        vbVoltage.Value = Math.Min((int)(Value * 0.384), vbVoltage.Maximum);
                         lblVoltage.Text = Convert.ToString(Value * 0.384) + " VDC";
                     }
                 }
@@ -330,13 +332,14 @@ namespace MRC
                 ReadParameterHandler(_thisNodeMask, ZONE_WARNING_PARAMETER, 3);
                 ReadParameterHandler(_thisNodeMask, ZONE_WARNING_PARAMETER, 4);
                 Wait();
+                // Both board types have zone status rows, so status is read for either.
+                ReadParameterHandler(_thisNodeMask, ZONE_STATUS_PARAMETER, 1);
+                ReadParameterHandler(_thisNodeMask, ZONE_STATUS_PARAMETER, 2);
+                ReadParameterHandler(_thisNodeMask, ZONE_STATUS_PARAMETER, 3);
+                ReadParameterHandler(_thisNodeMask, ZONE_STATUS_PARAMETER, 4);
+                Wait();
                 if (_deviceType == DeviceType.ECC)
                 {
-                    ReadParameterHandler(_thisNodeMask, ZONE_STATUS_PARAMETER, 1);
-                    ReadParameterHandler(_thisNodeMask, ZONE_STATUS_PARAMETER, 2);
-                    ReadParameterHandler(_thisNodeMask, ZONE_STATUS_PARAMETER, 3);
-                    ReadParameterHandler(_thisNodeMask, ZONE_STATUS_PARAMETER, 4);
-                    Wait();
                     ReadParameterHandler(_thisNodeMask, ZONE_FAULT_PARAMETER, 1);
                     ReadParameterHandler(_thisNodeMask, ZONE_FAULT_PARAMETER, 2);
                     ReadParameterHandler(_thisNodeMask, ZONE_FAULT_PARAMETER, 3);
@@ -360,16 +363,28 @@ namespace MRC
 
         private void tmrPoll_Tick(object sender, EventArgs e)
         {
+            // Wait pumps the message loop, so a tick can come while a read is under way; it is
+            // skipped instead of starting a read inside that read.
+            if (_polling)
+                return;
+            _polling = true;
             ReadBoardStatus();
+            _polling = false;
         }
 
         private void chkPoll_CheckedChanged(object sender, EventArgs e)
         {
             if (chkPoll.Checked == true)
             {
-                // The text must parse as a positive whole number of milliseconds, or the
-                // conversion or the Interval setter throws.
-                tmrPoll.Interval = Convert.ToInt32(txtInterval.Text);
+                // An interval that is not a positive whole number of milliseconds leaves polling
+                // off: the poll box is unchecked again, which runs this handler once more.
+                int interval;
+                if (!int.TryParse(txtInterval.Text, out interval) || interval <= 0)
+                {
+                    chkPoll.Checked = false;
+                    return;
+                }
+                tmrPoll.Interval = interval;
             }
             txtInterval.Enabled = !chkPoll.Checked;
             tmrPoll.Enabled = chkPoll.Checked;

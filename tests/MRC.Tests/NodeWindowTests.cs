@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -51,6 +52,36 @@ namespace MRC.Tests
             Assert.Equal("10", Find<Label>(diag, "lblCurrent3").Text);
             Assert.Equal("38.4 VDC", Find<Label>(diag, "lblVoltage").Text);
             main.Close();
+        }
+
+        [Fact]
+        public void DiagnosticPollsAnIoBoardsStatusOneReadAtATime()
+        {
+            frmMain main = StartMain(new TestBus());
+            // Node 80 is taken for an I/O board.
+            frmDiagWindow diag = OpenWindow<frmDiagWindow>(main, "diagnostic", 80);
+            // An interval that is no number leaves polling off.
+            CheckBox poll = Find<CheckBox>(diag, "chkPoll");
+            Find<TextBox>(diag, "txtInterval").Text = "x";
+            poll.Checked = true;
+            Assert.False(poll.Checked);
+
+            // A poll tick that comes while a read waits for replies (as a Windows timer's tick does)
+            // starts no read inside it. Each read asks for the status rows an I/O board shows too.
+            List<string> reads = new List<string>();
+            diag.ReadParameterHandler = (mask, parameter, index) =>
+            {
+                reads.Add(parameter + "/" + index);
+                if (reads.Count == 1)
+                    diag.BeginInvoke(new Action(() => Call(diag, "tmrPoll_Tick", diag, EventArgs.Empty)));
+                return 0;
+            };
+            Call(diag, "tmrPoll_Tick", diag, EventArgs.Empty);
+            Call(diag, "tmrPoll_Tick", diag, EventArgs.Empty);
+            main.Close();
+
+            string read = "121/1 123/1 123/2 123/3 123/4 122/1 122/2 122/3 122/4";
+            Assert.Equal(read + " " + read, string.Join(" ", reads));
         }
 
         [Fact]
