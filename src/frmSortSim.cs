@@ -225,10 +225,10 @@ namespace MRC
                 // confirmation.
                 return;
             }
-            // Byte.Parse on txtDvtCnfNode runs before the checkbox is tested, for every message
-            // that is not a divert request. Non-numeric text there throws even when the checkbox
-            // is clear. The command is taken from the third byte of the ID.
-            if ((NewMsg.ID & 0xFF) == Byte.Parse(txtDvtCnfNode.Text) && ((NewMsg.ID >> 16) & 0xFF) == 0x86 && chkDvtConfNode.Checked == true)
+            // The checkbox and the command are tested before Byte.Parse reads txtDvtCnfNode, so
+            // its text matters only for a divert confirmation while the option is on. The command
+            // is taken from the third byte of the ID.
+            if (chkDvtConfNode.Checked == true && ((NewMsg.ID >> 16) & 0xFF) == 0x86 && (NewMsg.ID & 0xFF) == Byte.Parse(txtDvtCnfNode.Text))
             {
                 CANMessage ConfResponse = new CANMessage();
                 ConfResponse.MsgType = MsgTypes.MSG_EXTENDED;
@@ -238,9 +238,10 @@ namespace MRC
                 ConfResponse.Len = 1;
                 ConfResponse.Data[0] = NewMsg.Data[0];
 
-                // Here the acknowledgement goes out before the row is logged. It echoes only
-                // Data[0].
-                WriteMessageHandler.Invoke(ConfResponse);
+                // Here the acknowledgement goes out before the row is logged, and only when a
+                // writer is attached. It echoes only Data[0].
+                if (WriteMessageHandler != null)
+                    WriteMessageHandler.Invoke(ConfResponse);
 
                 Source = ((NewMsg.ID & 0xFF)).ToString() + "->" + (((NewMsg.ID & 0xFF00) >> 8)).ToString();
 

@@ -5,7 +5,9 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinGrid;
+using MRC.CAN;
 using Xunit;
 using static MRC.Tests.Ui;
 
@@ -142,6 +144,24 @@ namespace MRC.Tests
             Assert.Equal(new[] {
                 "0085001Eh,Divert Request,30->0,3,01 ,12 ,34 ",
                 "12000020h,Divert Response,30->0,5,01 ,07 ,12 ,34 ,21 " }, rows);
+        }
+
+        [Fact]
+        public void SortSimConfirmationNodeIsReadOnlyForConfirmations()
+        {
+            frmSortSim sim = new frmSortSim(30);
+            sim.Show();
+            // Option off and no node typed: another message passes by.
+            Find<TextBox>(sim, "txtDvtCnfNode").Text = "";
+            sim.NewMessageHandler(CANMessage.Parse("T009000057017A0100000003"));
+            // Option on, no writer attached: a confirmation from node 4 is still logged.
+            Find<TextBox>(sim, "txtDvtCnfNode").Text = "4";
+            Find<CheckBox>(sim, "chkDvtConfNode").Checked = true;
+            sim.NewMessageHandler(CANMessage.Parse("T008600046011234002121"));
+            UltraDataSource rows = Get<UltraDataSource>(sim, "udsSort");
+            sim.Close();
+
+            Assert.Equal("Divert Confirmation", rows.Rows.Cast<UltraDataRow>().Single().GetCellValue(2));
         }
     }
 }
