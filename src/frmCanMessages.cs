@@ -232,16 +232,17 @@ namespace MRC
 				nAckReq = msgdef.AckMessage;
 				sMessageType = msgdef.Symbol;
 				// Messages with a nonzero source and an acknowledge definition are decoded with
-				// the acknowledge fields. Source 0 messages use the request definition. The Type
+				// the acknowledge fields. Source 0 messages use the request definition. A named
+				// acknowledge or request that is not defined keeps the first definition. The Type
 				// symbol always comes from the first lookup.
 				if (NewMsg.Source > 0 & nAckReq > 0)
 				{
-					msgdef = _MsgTypes[nAckReq];
+					msgdef = _MsgTypes[nAckReq] ?? msgdef;
 				}
 
 				else {
 					if (NewMsg.Source == 0 && msgdef.ReqMessage > 0)
-						msgdef = _MsgTypes[msgdef.ReqMessage];
+						msgdef = _MsgTypes[msgdef.ReqMessage] ?? msgdef;
 				}
 
 				int nlen;
@@ -284,8 +285,8 @@ namespace MRC
 						sMessageType = sMessageType + "TRK_IN_LEAD";
 						sMessageText = "FIFO POS:";
 						// Only zones 0 to 4 are stored, matching the 5-entry _DebugZoneIn array.
-						if (NewMsg.Data[3] < 5)
-							_DebugZoneIn[NewMsg.Data[3]]=count;
+						if (zone < 5)
+							_DebugZoneIn[zone]=count;
 					}
 					else if (NewMsg.Data[2] == 173)
 					{
@@ -304,11 +305,11 @@ namespace MRC
 					{
 						sMessageText += " TRK LENGTH:";
 	
-						// The count rolls over at 65535. Example: in = 65000 and out = 100 give
-						// 65535 - 100 + 65000 = 130435 by this formula. Without rollover the
-						// length is out minus in.
+						// The 16-bit count rolls over after 65535. Example: in = 65000 and out = 100
+						// give 65536 - 65000 + 100 = 636. Without rollover the length is out minus
+						// in.
 						if (count < _DebugZoneIn[zone])
-							sMessageText = sMessageText + Convert.ToString(65535 - count + _DebugZoneIn[zone]);
+							sMessageText = sMessageText + Convert.ToString(65536 - _DebugZoneIn[zone] + count);
 						else
 							sMessageText = sMessageText + Convert.ToString(count - _DebugZoneIn[zone]);
 						
@@ -731,6 +732,10 @@ namespace MRC
 				{
 					components.Dispose();
 				}
+				// A log still running when the window closes is closed with it, so its buffered
+				// lines reach the file.
+				if (_swLog != null)
+					_swLog.Close();
 			}
 			base.Dispose(disposing);
 		}

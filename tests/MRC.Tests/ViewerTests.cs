@@ -27,12 +27,9 @@ namespace MRC.Tests
                 .Select(r => string.Join("|", Enumerable.Range(1, 13).Select(c => r.GetCellValue(c).ToString()))).ToArray();
         }
 
-        [Fact]
-        public void MessageViewerNamesNodeFramesAndReopensItsOwnLog()
+        // Node 5's viewer, started and logging to this file, once it shows node 5's frames.
+        static frmCanMessages LogNode5(frmMain main, TestBus bus, string log)
         {
-            string log = Path.Combine(Path.GetTempPath(), "mrc_msglog_" + Process.GetCurrentProcess().Id + ".csv");
-            TestBus bus = new TestBus();
-            frmMain main = StartMain(bus);
             Call(main, "OpenWindow", "message", (byte)5);
             frmCanMessages viewer = main.MdiChildren.OfType<frmCanMessages>().Single();
             ClickTool(viewer, "Start", "tbMessages");
@@ -45,6 +42,16 @@ namespace MRC.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
+            return viewer;
+        }
+
+        [Fact]
+        public void MessageViewerNamesNodeFramesAndReopensItsOwnLog()
+        {
+            string log = Path.Combine(Path.GetTempPath(), "mrc_msglog_" + Process.GetCurrentProcess().Id + ".csv");
+            TestBus bus = new TestBus();
+            frmMain main = StartMain(bus);
+            frmCanMessages viewer = LogNode5(main, bus, log);
             string[] shown = Rows(viewer);
             ClickTool(viewer, "Start Logging", "tbMessages");
             ClickTool(viewer, "Clear", "tbMessages");
@@ -57,6 +64,21 @@ namespace MRC.Tests
             Assert.Single(shown);
             Assert.StartsWith("00900005h|PAR_RPL|", shown[0]);
             Assert.Equal(shown, reloaded);
+        }
+
+        [Fact]
+        public void MessageViewerClosedWhileLoggingKeepsItsLog()
+        {
+            string log = Path.Combine(Path.GetTempPath(), "mrc_closelog_" + Process.GetCurrentProcess().Id + ".csv");
+            TestBus bus = new TestBus();
+            frmMain main = StartMain(bus);
+            LogNode5(main, bus, log).Close();
+            string[] lines = File.ReadAllLines(log);
+            main.Close();
+            File.Delete(log);
+
+            Assert.Single(lines);
+            Assert.Contains("00900005h,PAR_RPL,", lines[0]);
         }
 
         [Fact]
