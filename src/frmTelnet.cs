@@ -33,6 +33,8 @@ namespace MRC
 		public void Connect (string IpAddress)
 		{
 			DisConnect();
+			// DisConnect closes the socket, and a closed socket cannot connect again.
+			skTelnet = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 
 			try 
 			{
@@ -54,8 +56,9 @@ namespace MRC
 				    skTelnet.EndReceive(m_asynResult);
                 }
 				skTelnet.Disconnect(false);
-				skTelnet.Close();
 			}
+			// Closed whether or not it is connected, so a failed or dropped link is released too.
+			skTelnet.Close();
 		}
 	
 
@@ -76,8 +79,7 @@ namespace MRC
 				recievedBytes = (uint)skTelnet.EndReceive(asyn);
 			}catch (Exception)
 			{
-				// A failed EndReceive yields an empty string, and reading only continues while the
-				// socket still reports connected.
+				// A failed EndReceive yields an empty string and ends reading.
 				recievedBytes = 0;
 			}
 
@@ -91,7 +93,9 @@ namespace MRC
 			// Build the string before re-arming the receive, because the next BeginReceive reuses
 			// _serialdata and would overwrite these bytes.
 			NewDataHandler(str);
-			if (skTelnet.Connected)
+			// An empty read means the gateway closed the link, though Connected still reports
+			// true, so reading continues only after bytes arrived.
+			if (skTelnet.Connected && recievedBytes > 0)
 			{
 				WaitForData();
 			}

@@ -115,6 +115,25 @@ namespace MRC.Tests
                 Assert.Equal("ver\r", Encoding.ASCII.GetString(got));
                 Assert.Equal("ECG 1.0\r\n", text.Text);
                 peer.Close();
+
+                // Connected again, the console talks on the new link.
+                console.Connect("127.0.0.2");
+                Assert.True(gateway.Server.Poll(1000000, SelectMode.SelectRead));
+                Socket again = gateway.AcceptSocket();
+                again.ReceiveTimeout = 5000;
+                Call(text, "OnKeyPress", new KeyPressEventArgs('x'));
+                Assert.Equal(1, again.Receive(got));
+                Assert.Equal((byte)'x', got[0]);
+                // The gateway closes that link: the console's last receive ends and no other starts.
+                again.Close();
+                IAsyncResult last = Get<IAsyncResult>(console, "m_asynResult");
+                for (int i = 0; i < 20; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                Assert.True(last.IsCompleted);
+                Assert.Same(last, Get<IAsyncResult>(console, "m_asynResult"));
             }
             finally
             {
