@@ -59,8 +59,9 @@ namespace MRC
             // Required for Windows Form Designer support
             //
             InitializeComponent();
-            // Elapsed is raised on a thread-pool thread, so repeated sends run off the UI thread.
+            // Elapsed is marshalled to this form's thread, so repeated sends read the fields there.
             tmrSendMsg = new System.Timers.Timer(200);
+            tmrSendMsg.SynchronizingObject = this;
             tmrSendMsg.Elapsed += new ElapsedEventHandler(tmrSendMsg_Elapsed);
         }
 
@@ -157,7 +158,7 @@ namespace MRC
             }
             else
             {
-                if (int.TryParse(txtPeriod.Text, out period))
+                if (int.TryParse(txtPeriod.Text, out period) && period > 0)
                 {
                     tmrSendMsg.Interval = period;
                     tmrSendMsg.Start();
@@ -172,7 +173,8 @@ namespace MRC
 
         private void tmrSendMsg_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
-            SendMessage();
+            // A tick already queued when Stop was clicked sends nothing.
+            if (tmrSendMsg.Enabled) SendMessage();
         }
 
 
@@ -243,9 +245,9 @@ namespace MRC
         private void txtPeriod_Validated(object sender, System.EventArgs e)
         {
             int period = 200;
-            // The button reads "Start" when the period parses, otherwise the period is cleared and
-            // it reads "Send".
-            if (int.TryParse(txtPeriod.Text, out period))
+            // The button reads "Start" when the period parses as a positive number, otherwise the
+            // period is cleared and it reads "Send".
+            if (int.TryParse(txtPeriod.Text, out period) && period > 0)
             {
                 btnSend.Text = "Start";
             }
@@ -266,6 +268,8 @@ namespace MRC
                 {
                     components.Dispose();
                 }
+                // Stops periodic sending that is still running when the form closes.
+                tmrSendMsg.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -60,20 +60,45 @@ namespace MRC.Tests
         public void UserMessageSendsTypedHexIdUnchanged()
         {
             List<CANMessage> sent = new List<CANMessage>();
+            List<int> threads = new List<int>();
             frmUserCanMessage form = new frmUserCanMessage();
             form.Show();
-            form.WriteMessageHandler += m => { sent.Add(m); return CANResult.CAN_OK; };
+            form.WriteMessageHandler += m =>
+            {
+                sent.Add(m);
+                threads.Add(System.Threading.Thread.CurrentThread.ManagedThreadId);
+                return CANResult.CAN_OK;
+            };
             ((RadioButton)form.Controls.Find("rbID", true)[0]).Checked = true;
             ((CheckBox)form.Controls.Find("chkExt", true)[0]).Checked = true;
-            form.Controls.Find("txtPeriod", true)[0].Text = "";
+            Control period = form.Controls.Find("txtPeriod", true)[0];
+            Button send = (Button)form.Controls.Find("btnSend", true)[0];
+            period.Text = "";
             foreach (string id in new[] { "00850401", "00900A0B" })
             {
                 form.Controls.Find("txtID", true)[0].Text = id;
-                ((Button)form.Controls.Find("btnSend", true)[0]).PerformClick();
+                send.PerformClick();
+            }
+            // A period of 0 sends once; a period of 10 ms repeats until the form is closed.
+            period.Text = "0";
+            send.PerformClick();
+            period.Text = "10";
+            send.PerformClick();
+            for (int i = 0; i < 100 && sent.Count < 5; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
             }
             form.Close();
+            int count = sent.Count;
+            System.Threading.Thread.Sleep(100);
+            Application.DoEvents();
 
-            Assert.Equal(new uint[] { 0x00850401, 0x00900A0B }, sent.Select(m => m.ID));
+            Assert.Equal(new uint[] { 0x00850401, 0x00900A0B, 0x00900A0B }, sent.Take(3).Select(m => m.ID));
+            Assert.True(count >= 5);
+            Assert.Equal(count, sent.Count);
+            // Each send, repeated ones too, runs on the thread of the form's fields.
+            Assert.All(threads, t => Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, t));
         }
 
         [Fact]
