@@ -54,6 +54,7 @@ namespace MRC
                 Graphics Graphics1 = this.CreateGraphics();
                 // At 144 DPI the 32 pixels scale to 48.
                 int Width = btnNode[73].Left + (int)(32 * (Graphics1.DpiX / 96));
+                Graphics1.Dispose();
                 if (pnlButtons.VerticalScroll.Visible) Width += SystemInformation.VerticalScrollBarWidth;
                 return Width;
             }
@@ -76,6 +77,7 @@ namespace MRC
             int ButtonWidth = (int)(30 * (Graphics1.DpiX / 96));
             int HSpacing = (int)(2 * (Graphics1.DpiX / 96));
             int VSpacing = (int)(2 * (Graphics1.DpiX / 96));
+            Graphics1.Dispose();
             int IndexNumber;
             int Left = HSpacing;
             int Top = VSpacing;
