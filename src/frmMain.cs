@@ -489,6 +489,8 @@ namespace MRC
 				}
 				else
 				{
+					// The failed console's socket is released here, as closing its window would.
+					frmTelnet.DisConnect();
 					frmTelnet = null;
 					stateButtonTool.Checked = false;
 				}
