@@ -116,8 +116,12 @@ namespace MRC
                                     // waits.
                                     cnt = 0;
                                 }
+                                if (_cancel)
+                                    break;
                                 if (_cancelNode != _currentNode)
                                 {
+                                    // An earlier request's acknowledgement must not end the wait for this one.
+                                    _continueNode = 0;
                                     ReadParameter(nMask, param.Number, j);
                                     dtTimeoutAt = DateTime.Now;
                                     cnt++;
@@ -156,7 +160,7 @@ namespace MRC
                                     break;
                             }
                         }
-                        if (_cancelNode == _currentNode)
+                        if (_cancel | _cancelNode == _currentNode)
                             break;
                     }
                     if (_cancel)
@@ -219,10 +223,9 @@ namespace MRC
             if (WriteMessageHandler != null)
             {
                 CANMessage rebootECC = new CANMessage();
-                // Each node is addressed by a one-hot identifier, bit (node - 1), so node 1 gives
-                // 0x1 and node 5 gives 0x10. Math.Pow returns a double that is cast to uint, which
-                // only holds nodes 1 to 32.
-                rebootECC.ID = (uint)Math.Pow(2, node - 1);
+                // Each node is addressed by its page mask, as the node menu's reboot does, so node 5
+                // gives 0x11000010 and node 40 gives 0x12008000.
+                rebootECC.ID = ConvertNode.ToPLC2Peer(node);
                 rebootECC.Len = 4;
                 rebootECC.MsgType = MsgTypes.MSGTYPE_EXTENDED;
                 rebootECC.Data[0] = 0x00;
@@ -277,6 +280,10 @@ namespace MRC
                                         if (_cancel | _cancelNode == _currentNode)
                                             break;
                                     }
+                                    if (_cancel)
+                                        break;
+                                    // An earlier request's acknowledgement must not end the wait for this one.
+                                    _continueNode = 0;
                                     dtTimeoutAt = DateTime.Now;
                                     if (WriteParameterHandler != null)
                                         WriteParameterHandler(nMask, pVal.Number, j, pVal.Index[j].Value);
@@ -304,7 +311,7 @@ namespace MRC
                                 }
                             }
                         }
-                        if (_cancelNode == _currentNode)
+                        if (_cancel | _cancelNode == _currentNode)
                             break;
                     }
                     if (_cancel)

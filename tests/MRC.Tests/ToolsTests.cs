@@ -15,15 +15,11 @@ namespace MRC.Tests
     /// </summary>
     public class ToolsTests
     {
-        [Fact]
-        public void ParameterToolsWriteRebootsAnsweringNodeAndReportsSilentNodeFailed()
+        // Parameter Tools from the ribbon: the given nodes picked in its selector, then Write. On each
+        // tick the write frames sent so far go to play, which may answer them; gives the report.
+        static string[] WriteWithParameterTools(frmMain main, TestBus bus, int[] nodes, Action<frmNetworkConfiguration, List<CANMessage>> play)
         {
-            TestBus bus = new TestBus();
-            frmMain main = StartMain(bus);
-            Get<Timer>(main, "tmrRead").Enabled = true;   // as after Connect: retries and reads run
-            Receive(main, bus, "T009000055" + "015A01012C");   // node 5: parameter 90 index 1 = 300
-            Receive(main, bus, "T009000065" + "015A01012C");   // node 6 likewise
-            int step = 0, answered = 0;
+            int step = 0;
             string[] report = null;
             Timer user = new Timer { Interval = 50 };
             user.Tick += (s, e) =>
@@ -42,8 +38,8 @@ namespace MRC.Tests
                 {
                     step = 2;
                     Find<Button>(selector, "btnNone").PerformClick();
-                    ListView nodes = Find<ListView>(selector, "listView1");
-                    nodes.Items[4].Selected = nodes.Items[5].Selected = true;   // nodes 5 and 6
+                    foreach (int node in nodes)
+                        Find<ListView>(selector, "listView1").Items[node - 1].Selected = true;
                     Find<Button>(selector, "btnOK").PerformClick();
                 }
                 else if (step == 2 && selector == null)
@@ -56,23 +52,81 @@ namespace MRC.Tests
                     report = messages.Items.Cast<string>().ToArray();
                     user.Dispose();
                     tools.Close();
+                    return;
                 }
-                // Node 5 answers each write frame sent to it: same seq, parameter, index and value.
-                foreach (CANMessage w in bus.Sent.Where(m => m.ID == 0x11000010 && m.Data[1] == 16).Skip(answered).ToList())
-                {
-                    answered++;
-                    Receive(main, bus, "T00900005" + (w.Len - 1) + w.Data[0].ToString("X2") + string.Concat(w.Data.Skip(2).Take(w.Len - 2).Select(b => b.ToString("X2"))));
-                }
+                play(tools, bus.Sent.Where(m => (m.ID & 0x10000000) != 0 && m.Data[1] == 16).ToList());
             };
             user.Start();
             ClickTool(main, "MassTools");
+            return report;
+        }
+
+        // The node's answer to a write frame: same seq, parameter, index and value.
+        static void Answer(frmMain main, TestBus bus, int node, CANMessage w)
+        {
+            Receive(main, bus, "T009000" + node.ToString("X2") + (w.Len - 1) + w.Data[0].ToString("X2") + string.Concat(w.Data.Skip(2).Take(w.Len - 2).Select(b => b.ToString("X2"))));
+        }
+
+        [Fact]
+        public void ParameterToolsWriteRebootsAnsweringNodesAndReportsOthersFailed()
+        {
+            TestBus bus = new TestBus();
+            frmMain main = StartMain(bus);
+            Get<Timer>(main, "tmrRead").Enabled = true;   // as after Connect: retries and reads run
+            Receive(main, bus, "T009000055" + "015A01012C");   // node 5: parameter 90 index 1 = 300
+            Receive(main, bus, "T009000065" + "015A01012C");   // node 6 likewise
+            Receive(main, bus, "T009000075" + "015A01012C");   // node 7: index 1 and index 2
+            Receive(main, bus, "T009000075" + "015A02012C");
+            Receive(main, bus, "T009000285" + "015A01012C");   // node 40: index 1
+            int answered = 0;
+            // Nodes 5 and 40 answer every write, node 7 its first only, node 6 none.
+            string[] report = WriteWithParameterTools(main, bus, new[] { 5, 6, 7, 40 }, (tools, writes) =>
+            {
+                foreach (CANMessage w in writes.Skip(answered).ToList())
+                {
+                    answered++;
+                    if (w.ID == 0x11000010)
+                        Answer(main, bus, 5, w);
+                    else if (w.ID == 0x12008000)
+                        Answer(main, bus, 40, w);
+                    else if (w.ID == 0x11000040 && w.Data[3] == 1)
+                        Answer(main, bus, 7, w);
+                }
+            });
             main.Close();
 
-            Assert.Equal(new[] { "Write Node:5 Parameters Completed Rebooted", "Write Node:6 Parameters Failed", "Write Process Done" }, report);
+            Assert.Equal(new[] { "Write Node:5 Parameters Completed Rebooted", "Write Node:6 Parameters Failed", "Write Node:7 Parameters Failed",
+                "Write Node:40 Parameters Completed Rebooted", "Write Process Done" }, report);
             List<string> sent = bus.SentText.ToList();
-            int reboot = sent.IndexOf("T0000001040063DECC");   // node 5's reboot, ID bit (5 - 1)
+            int reboot = sent.IndexOf("T1100001040063DECC");   // node 5's reboot, to its page mask
             Assert.True(reboot > sent.FindIndex(t => t.StartsWith("T110000106") && t.EndsWith("105A01012C")), "node 5 rebooted after its write");
-            Assert.DoesNotContain("T0000002040063DECC", sent);
+            Assert.Contains("T1200800040063DECC", sent);   // node 40: page 2, bit 16
+            Assert.Equal(2, sent.Count(t => t.EndsWith("0063DECC")));
+        }
+
+        [Fact]
+        public void ParameterToolsCancelSendsNoFurtherWrite()
+        {
+            TestBus bus = new TestBus();
+            frmMain main = StartMain(bus);
+            Get<Timer>(main, "tmrRead").Enabled = true;
+            Receive(main, bus, "T009000055" + "015A01012C");   // node 5: parameter 90 index 1 and index 2
+            Receive(main, bus, "T009000055" + "015A02012C");
+            int answered = 0;
+            // Cancel clicked while the first write waits for its answer.
+            string[] report = WriteWithParameterTools(main, bus, new[] { 5 }, (tools, writes) =>
+            {
+                foreach (CANMessage w in writes.Skip(answered).ToList())
+                {
+                    answered++;
+                    Find<Button>(tools, "btnCancel").PerformClick();
+                    Answer(main, bus, 5, w);
+                }
+            });
+            main.Close();
+
+            Assert.Equal(new[] { "Write Node:5 Parameters Cancelled", "Write Process Done" }, report);
+            Assert.Equal(1, answered);
         }
 
         [Fact]
