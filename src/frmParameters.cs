@@ -105,7 +105,9 @@ namespace MRC
         #region KeyDown
         private void fgParameters_KeyDown(object sender, KeyEventArgs e)
         {
-            // Throws if no row is active when a key is pressed.
+            // With no row active there is no row to convert.
+            if (fgParameters.ActiveRow == null)
+                return;
             int currRow = fgParameters.ActiveRow.Index;
 
             // to show the selected column as decimal, hex or bin format
@@ -177,17 +179,18 @@ namespace MRC
         #region Before Exit/Enter Edit
         private void fgParameters_BeforeExitEditMode(object sender, BeforeExitEditModeEventArgs e)
         {
-            Int32 iPara;
+            UInt32 iPara;
 
             String sValue = fgParameters.ActiveCell.Text;
 
-            // ToDecimal gives -1 (as uint) for text it cannot read; held signed, that cancels the edit.
-            iPara = (Int32)ConvertValue.ToDecimal(sValue);
+            // ToDecimal gives 0xFFFFFFFF for text it cannot read and ToUint32 gives 0, so the value
+            // is taken only where the two agree; other text cancels the edit.
+            iPara = ConvertValue.ToDecimal(sValue);
 
             if (!e.CancellingEditOperation)
             {
 
-                if (iPara >= 0)
+                if (iPara == ConvertValue.ToUint32(sValue))
                 {
                     int iParameter = (int)fgParameters.Rows[fgParameters.ActiveCell.Row.Index].Cells["Number"].Value;
 
@@ -202,7 +205,7 @@ namespace MRC
                             if (_SelectedCol[i - 1])
                             {
                                 string tmpStr = "Index " + i.ToString();
-                                if (fgParameters.Rows[fgParameters.ActiveCell.Row.Index].Cells[tmpStr].Value.ToString() != sValue)
+                                if (Convert.ToString(fgParameters.Rows[fgParameters.ActiveCell.Row.Index].Cells[tmpStr].Value) != sValue)
                                 {
                                     // write the value in the cell
                                     fgParameters.Rows[fgParameters.ActiveCell.Row.Index].Cells[tmpStr].Value = sValue;
@@ -217,7 +220,7 @@ namespace MRC
                     }
 
                     // if the write on edit mode, send the new value
-                    else if (fgParameters.ActiveCell.Value.ToString() != sValue)
+                    else if (Convert.ToString(fgParameters.ActiveCell.Value) != sValue)
                     {
                         fgParameters.WriteCell(fgParameters.ActiveCell);
                     }
@@ -370,8 +373,8 @@ namespace MRC
                     sValue = "";
                 else
                     sValue = tmpValue.ToString();
-                Int32 uiValue = (Int32)ConvertValue.ToDecimal(sValue);
-                if (uiValue >= 0)
+                UInt32 uiValue = ConvertValue.ToDecimal(sValue);
+                if (uiValue == ConvertValue.ToUint32(sValue))
                 {
                     sValue = Convert.ToString(uiValue, 2).PadLeft(32, '0');
                     // Format by a char, skip the enter

@@ -54,6 +54,28 @@ namespace MRC.Tests
         }
 
         [Fact]
+        public void ParameterWindowWritesTopBitOfFourByteValueAndIgnoresKeysWithoutActiveRow()
+        {
+            TestBus bus = new TestBus();
+            frmMain main = StartMain(bus);
+            Call(main, "OpenWindow", "parameter", (byte)5);
+            ParameterGrid grid = Find<ParameterGrid>(main.MdiChildren.OfType<frmParameters>().Single(), "fgParameters");
+
+            // Ctrl+H with no row active: nothing to convert.
+            grid.ActiveCell = null;
+            Call(grid, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.H));
+
+            // "116 - Config Mask" has 4 bytes: its top bit typed in hex is a value, not unreadable text.
+            Call(grid, "OnMouseDown", At(grid, 116, "Index 1"));
+            All(grid).OfType<TextBox>().Single().Text = "0x80000000";
+            grid.PerformAction(UltraGridAction.ExitEditMode);
+            main.Close();
+
+            CANMessage write = bus.Sent.Single(m => m.Data[1] == 16);
+            Assert.Equal(new byte[] { 116, 1, 0x80, 0, 0, 0 }, write.Data.Skip(2).Take(write.Len - 2));
+        }
+
+        [Fact]
         public void EngineeringShowsAndCustomerHidesNodeTools()
         {
             frmMain main = StartMain(null);
