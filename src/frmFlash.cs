@@ -28,11 +28,15 @@ namespace MRC
 
         // Baud Rate Values
         // Reg1, Reg2, Reg3
+        // Reg1 is the prescaler P, a time quantum being 2 * (P + 1) oscillator periods; Reg2 and
+        // Reg3 set the segments, so that 250 kbaud at 40 MHz is P 4 with 16 quanta, 500 kbaud P 1
+        // with 20 and 1 Mbaud P 0 with 20. A 1 Mbaud bit at 33 MHz is 33 periods, an odd number
+        // that no whole count of quanta gives, so that entry keeps the 250 kbaud values.
         private readonly byte[, ,] _ConfBaudRate = new byte[,,] 
         {
-                { {0x04, 0x97, 0x03 }, {0x04, 0x97, 0x03 }, {0x04, 0x97, 0x03} },
-                { {0x02, 0xa7, 0x07 }, {0x02, 0xa7, 0x07 }, {0x02, 0xa7, 0x07 } },
-                { {0x02, 0xd7, 0x83 }, {0x02, 0xd7, 0x83 }, {0x02, 0xd7, 0x83 } },
+                { {0x04, 0x97, 0x03 }, {0x01, 0xaf, 0x04 }, {0x00, 0xaf, 0x04} },
+                { {0x02, 0xa7, 0x07 }, {0x02, 0x8b, 0x03 }, {0x02, 0xa7, 0x07 } },
+                { {0x02, 0xd7, 0x83 }, {0x01, 0xcd, 0x82 }, {0x00, 0xcd, 0x82 } },
         };
 
         #endregion Configuration Values
@@ -94,6 +98,8 @@ namespace MRC
 
         private void btnConfWrite_Click(object sender, EventArgs e)
         {
+            // A flash cancelled before must not stop this write.
+            _bCancelDownload = false;
             // A 64-byte block of erased value 0xFF. Only offsets 0x14 to 0x17 are set: the board
             // type, then the three baud registers.
             byte[] empty_block = new byte[64];
@@ -261,6 +267,11 @@ namespace MRC
 
         private void btnFlash_Click(object sender, EventArgs e)
         {
+            if (!_FlashAvail)
+            {
+                MessageBox.Show("Browse for a firmware file with data first.", "Begin Flash");
+                return;
+            }
             _bCancelDownload = false;
             SetProgressVisible(true);
             // The path is copied before the thread starts, because the worker reads _fileName
@@ -546,6 +557,7 @@ namespace MRC
 
             IntelData idata = new IntelData();
             int j = 0, i = 0;
+            _FlashAvail = false;
 
             // Prefills with 0xFF so that gaps between hex records match erased flash and feed the
             // CRC the same way.
@@ -571,7 +583,7 @@ namespace MRC
                             _flashsource[j] = idata.Data[i];
                             j++;
                         }
-                        // Set by any data record. It is never cleared when another file is read.
+                        // Set by any data record, and cleared above when another file is read.
                         _FlashAvail = true;
                     }
 

@@ -130,7 +130,7 @@ namespace MRC.Tests
         }
 
         [Fact]
-        public void FirmwareToolsFlashesHexFileDataWithItsCrc()
+        public void FirmwareToolsFlashesOnlyLoadedHexFileDataWithItsCrcAndWritesChosenBaudRate()
         {
             string file = Path.Combine(Path.GetTempPath(), "mrc_fw_" + Process.GetCurrentProcess().Id + ".hex");
             File.WriteAllText(file, ":0808000011223344556677888C\r\n:00000001FF\r\n");
@@ -146,6 +146,14 @@ namespace MRC.Tests
                 if (step == 0)
                 {
                     step = 1;
+                    AnswerMessageBox("OK");
+                    Find<Button>(flash, "btnFlash").PerformClick();   // no file loaded yet: refused
+                    if (!Find<Button>(flash, "btnClose").Enabled)   // a flash started after all: stop it
+                    {
+                        step = 3;
+                        Find<Button>(flash, "btnCancel").PerformClick();
+                        return;
+                    }
                     AnswerFileDialog(file);
                     flash.BeginInvoke((Action)Find<Button>(flash, "btnBrowse").PerformClick);
                 }
@@ -162,6 +170,8 @@ namespace MRC.Tests
                 else if (step == 3 && Find<Button>(flash, "btnClose").Enabled)   // the sending thread has ended
                 {
                     user.Dispose();
+                    Find<RadioButton>(flash, "rbConfBaud500k").Checked = true;
+                    Find<Button>(flash, "btnConfWrite").PerformClick();
                     flash.Close();
                 }
             };
@@ -176,6 +186,10 @@ namespace MRC.Tests
             Assert.Equal("t7C0800FF010800FFF3DB", sent[0]);
             Assert.Equal("t7F081122334455667788", sent[1]);
             Assert.Equal(Enumerable.Repeat("t7F08FFFFFFFFFFFFFFFF", 7), sent.Skip(2).Take(7));
+            // The board configuration after the cancelled flash (EEPROM block 0): at 0x14 the type ACC,
+            // then the registers of 500 kbaud at 40 MHz: prescaler 1, 20 quanta.
+            int config = sent.FindIndex(t => t.StartsWith("t7C08000002"));
+            Assert.Equal("t7F08FFFFFFFF0101AF04", sent[config + 3]);
         }
     }
 }
