@@ -10,6 +10,7 @@ namespace MRC
         private byte _nodeID=255;
         private byte _PFAddress;
         private byte _GblCycleTime;
+        private byte _NewPFAddress;
 
         public frmRMGateway()
         {
@@ -114,9 +115,8 @@ namespace MRC
                 NewMsg.Data[3] = 0x00;
                 NewMsg.Data[4] = 0x00;
                 NewMsg.Data[5] = 0x00;
-                // Convert.ToByte throws on empty, non-numeric or out-of-range text (above 255),
-                // and the exception is raised inside the message handler.
-                NewMsg.Data[6] = Convert.ToByte(txtProfiBusNode.Text);
+                // The address typed when Set was clicked, checked there.
+                NewMsg.Data[6] = _NewPFAddress;
                 NewMsg.Data[7] = _GblCycleTime;
 
                 WriteMessageHandler(NewMsg);
@@ -147,6 +147,11 @@ namespace MRC
         {
             if (tmrRequestID.Enabled == false)
             {
+                if (!Byte.TryParse(txtProfiBusNode.Text, out _NewPFAddress))
+                {
+                    MessageBox.Show("Type a Profibus address from 0 to 255.", "Set Profi Address");
+                    return;
+                }
                 btnSetAddress.Text = "Cancel";
                 // 255 marks "no node found yet", so the timer keeps broadcasting the ID request
                 // until a reply sets a real node ID.

@@ -160,5 +160,30 @@ namespace MRC.Tests
                 File.Delete(b);
             }
         }
+
+        [Fact]
+        public void GatewaySetsTypedProfibusAddressAndRefusesOtherText()
+        {
+            List<string> sent = new List<string>();
+            frmRMGateway form = new frmRMGateway();
+            form.WriteMessageHandler += m => { sent.Add(m.ToString()); return CANResult.CAN_OK; };
+            form.Show();
+            TextBox address = Find<TextBox>(form, "txtProfiBusNode");
+            Button set = Find<Button>(form, "btnSetAddress");
+            address.Text = "300";
+            AnswerMessageBox("OK");
+            set.PerformClick();
+            Assert.Empty(sent);
+            Assert.Equal("Set Profi Address", set.Text);
+
+            address.Text = "12";
+            set.PerformClick();
+            form.NewMessageHandler(CANMessage.Parse("T1FFFFF208AA00000000000000"));   // gateway 0x20 answers
+            form.NewMessageHandler(CANMessage.Parse("T1FFFFF2080300000000000305"));   // its address 3, cycle 5
+            Assert.Equal(new[] { "T1FFFFFFF855AA55AA55AA55AA", "T1FFFFF2080300000000000000", "T1FFFFF2088300000000000C05", "T1FFFFF2028700" }, sent);
+            Assert.Equal("Set Profi Address", set.Text);
+            form.Close();
+        }
+
     }
 }
