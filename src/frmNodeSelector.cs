@@ -106,14 +106,13 @@ namespace MRC
 
 
         /// <summary>
-        /// Tags are stored as boxed int, so the unbox to uint here throws InvalidCastException on
-        /// the first item.
+        /// Tags are stored as boxed int, so they are unboxed as int.
         /// </summary>
         public void SelectNode(uint Node)
         {
             foreach (ListViewItem lvItem in listView1.Items)
             {
-                if ((uint)lvItem.Tag == Node)
+                if ((int)lvItem.Tag == Node)
                 {
                     lvItem.Selected = true;
                     break;
@@ -125,7 +124,18 @@ namespace MRC
         {
             get
             {
+                // One checked box per selected node, its Tag the node number.
                 ArrayList SelectedItems = new ArrayList();
+                foreach (ListViewItem lvItem in listView1.Items)
+                {
+                    if (lvItem.Selected)
+                    {
+                        CheckBox cBox = new CheckBox();
+                        cBox.Checked = true;
+                        cBox.Tag = lvItem.Tag;
+                        SelectedItems.Add(cBox);
+                    }
+                }
                 return SelectedItems;
             }
             set { }

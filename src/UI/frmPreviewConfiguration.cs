@@ -24,7 +24,7 @@ namespace MRC.UI
 
         private CANConfiguration CANConfigDS = new CANConfiguration();
 
-        uint[] _NodeMask;
+        uint[] _NodeMask = new uint[4];
 
         System.Collections.ArrayList _NodesToBeWritten;
 
@@ -237,8 +237,10 @@ namespace MRC.UI
             foreach (Infragistics.Win.UltraWinGrid.ColumnHeader header in ultraGrid1.Selected.Columns)
             {
                 String ColNum = header.Column.Key;
-                // Column keys must have the form "Node n"; the number after the prefix is the
-                // 1-based node number and also the column index.
+                // Column keys have the form "Node n"; the number after the prefix is the 1-based
+                // node number and also the column index. The Parameters column is no node.
+                if (ColNum.IndexOf("Node ") < 0)
+                    continue;
                 col = System.Convert.ToInt16(ColNum.Substring(ColNum.IndexOf("Node ") + 5));
 
                 // Removal proceeds only while the node at index col-1 has number col; otherwise
@@ -290,6 +292,8 @@ namespace MRC.UI
                 String ColNum = header.Column.Key;
                 // Same "Node n" key parsing as removeNode; the column index is used directly as
                 // node number with node index col-1.
+                if (ColNum.IndexOf("Node ") < 0)
+                    continue;
                 col = System.Convert.ToInt16(ColNum.Substring(ColNum.IndexOf("Node ") + 5));
 
                 int i = 0;
@@ -322,9 +326,9 @@ namespace MRC.UI
                     }
 
                     //Set common or default values for other node types
-                    CANConfigDS.Nodes[8][col] = (col + 1) + ",0,0,0";
-                    CANConfigDS.Nodes[9][col] = col + ",,,";
-                    CANConfigDS.Nodes[10][col] = "128,129,0,0";
+                    CANConfigDS.Nodes[8][col] = can[col-1].Parameter[(byte)8].ValueString = (col + 1) + ",0,0,0";
+                    CANConfigDS.Nodes[9][col] = can[col-1].Parameter[(byte)9].ValueString = col + ",,,";
+                    CANConfigDS.Nodes[10][col] = can[col-1].Parameter[(byte)10].ValueString = "128,129,0,0";
                     i++;
 
                 }
@@ -334,22 +338,15 @@ namespace MRC.UI
 
         public void AutoNumberAll()
         {
-            // Assumes nodes are numbered 1..Count; the node whose number equals Count is treated
-            // as last and points to 0.
+            // This runs after every parameter copy, so addressing parameters 9 and 10 are always
+            // rebuilt as AddNode sets them, in each node and in its grid column.
             foreach (CANNode nd in can)
             {
-                //Check for last node
-                if (nd.Number == can.Count)
-                {
-                    nd.Parameter[(byte)9].ValueString = System.Convert.ToString(0);
-                }
-                else
-                {
-                    nd.Parameter[(byte)9].ValueString = System.Convert.ToString(nd.Number + 1);
-                }
-                // This runs after every parameter copy, so addressing parameters 9 and 10 are
-                // always rebuilt from node numbers regardless of what was copied.
-                nd.Parameter[(byte)10].ValueString = System.Convert.ToString(nd.Number);
+                DataColumn column = CANConfigDS.Nodes.Columns["Node " + nd.Number];
+                if (column == null)
+                    continue;
+                CANConfigDS.Nodes[9][column] = nd.Parameter[(byte)9].ValueString = nd.Number + ",,,";
+                CANConfigDS.Nodes[10][column] = nd.Parameter[(byte)10].ValueString = "128,129,0,0";
             }
 
             ultraGrid1.Refresh();
@@ -433,6 +430,7 @@ namespace MRC.UI
 
                 this.Text += "*"; // Asterisk denotes that mask is in effect
             }
+            nodesel.Dispose();
         }
 
         public CANNetwork CopyParameters(CANNetwork ican)
@@ -505,8 +503,8 @@ namespace MRC.UI
                 {
                     total2++;
 
-                    // The checkbox Tag holds the node index, used both as index into the network
-                    // and as the grid column to update.
+                    // The checkbox Tag holds the node number, which finds the node in the network
+                    // and names its grid column.
                     CANNode node = can[System.Convert.ToByte(cBox.Tag)];
                     NodeParameters nodePrms = node.Parameter;
 
@@ -519,18 +517,18 @@ namespace MRC.UI
                     {
                         //Update Node object
                         int row = cell.Row.Index;
-                        // Row index is assumed equal to the parameter position and to the byte
-                        // index in the node's parameter table.
-                        ParameterInfo parami = paramList[row];
+                        // The row's parameter is found by the name in its "number - name" label.
+                        String paramName = CANConfigDS.Nodes[row][0].ToString();
+                        ParameterInfo parami = paramList[paramName.Substring(paramName.IndexOf("-") + 2)];
 
                         string parValEnc = cell.Value.ToString(); //String for storing encoded representation of the parameter
 
                         // The selected cell's text is stored unchanged, so it must already be in
                         // the four-slot comma format.
-                        nodePrms[System.Convert.ToByte(row)].ValueString = parValEnc;
+                        nodePrms[System.Convert.ToByte(parami.Number)].ValueString = parValEnc;
                         
                         //Update Cache
-                        CANConfigDS.Nodes[row][System.Convert.ToByte(cBox.Tag)] = parValEnc;
+                        CANConfigDS.Nodes[row]["Node " + node.Number] = parValEnc;
                     }
 
                     //Refresh form

@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinGrid;
 using MRC.CAN;
+using MRC.UI;
+using XmlNetworkInfo;
 using Xunit;
 using static MRC.Tests.Ui;
 
@@ -127,6 +131,52 @@ namespace MRC.Tests
 
             Assert.Equal(new[] { "Write Node:5 Parameters Cancelled", "Write Process Done" }, report);
             Assert.Equal(1, answered);
+        }
+
+        [Fact]
+        public void ConfigurationPreviewCopiesParameterToPickedNodeAndKeepsAddressingOfAddNode()
+        {
+            TestBus bus = new TestBus();
+            frmMain main = StartMain(bus);
+            Receive(main, bus, "T009000054" + "01140103");   // node 5: parameter 20 index 1 = 3
+            Receive(main, bus, "T009000064" + "01140109");   // node 6: 9
+            ClickTool(main, "Preview");
+            frmPreviewConfiguration preview = main.MdiChildren.OfType<frmPreviewConfiguration>().Single();
+            UltraGrid grid = Get<UltraGrid>(preview, "ultraGrid1");
+            DataTable nodes = Get<CANConfiguration>(preview, "CANConfigDS").Nodes;
+
+            // The Parameters column header picked, then Remove Node: it is no node, nothing goes.
+            Call(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(0, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            ClickTool(main, "Remove Node");
+            Assert.Equal(3, nodes.Columns.Count);
+
+            // "20 - Config Byte" of node 5 copied to node 6, picked in the node selector.
+            grid.Rows[11].Cells["Node 5"].Selected = true;
+            Timer user = new Timer { Interval = 50 };
+            user.Tick += (s, e) =>
+            {
+                frmNodeSelector selector = Application.OpenForms.OfType<frmNodeSelector>().SingleOrDefault();
+                if (selector != null)
+                {
+                    Find<Button>(selector, "btnNone").PerformClick();
+                    Find<ListView>(selector, "listView1").Items[5].Selected = true;
+                    Find<Button>(selector, "btnOK").PerformClick();
+                }
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().FullName.StartsWith("System.Windows.Forms.MessageBox")).ToList())
+                    box.Close();   // a failed copy's message
+            };
+            user.Start();
+            ClickTool(main, "Copy");
+            user.Dispose();
+            CANNode node6 = Get<CANNetwork>(main, "_can")[(byte)6];
+            main.Close();
+
+            Assert.Equal("3,,,", nodes.Rows[11]["Node 6"]);
+            Assert.Equal("3,,,", node6.Parameter[(byte)20].ValueString);
+            // Addressing after the copy as AddNode sets it (receiving 6, failsafe 128,129), in grid and node.
+            string[] addressing = { "6,,,", "128,129,0,0" };
+            Assert.Equal(addressing, new[] { 9, 10 }.Select(r => nodes.Rows[r]["Node 6"]));
+            Assert.Equal(addressing, new[] { 9, 10 }.Select(p => node6.Parameter[(byte)p].ValueString));
         }
 
         [Fact]

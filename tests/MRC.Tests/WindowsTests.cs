@@ -185,5 +185,13 @@ namespace MRC.Tests
             form.Close();
         }
 
+        [Fact]
+        public void NodeSelectorSelectsNodeByNumber()
+        {
+            frmNodeSelector form = new frmNodeSelector();
+            form.SelectNode(30);
+            Assert.Equal("30", form.NodeMask.ToString());
+            form.Dispose();
+        }
     }
 }
