@@ -120,7 +120,7 @@ namespace MRC
                                     break;
                                 if (_cancelNode != _currentNode)
                                 {
-                                    // An earlier request's acknowledgement must not end the wait for this one.
+                                    // An earlier acknowledgement must not end this request's wait.
                                     _continueNode = 0;
                                     ReadParameter(nMask, param.Number, j);
                                     dtTimeoutAt = DateTime.Now;
@@ -282,7 +282,7 @@ namespace MRC
                                     }
                                     if (_cancel)
                                         break;
-                                    // An earlier request's acknowledgement must not end the wait for this one.
+                                    // An earlier acknowledgement must not end this request's wait.
                                     _continueNode = 0;
                                     dtTimeoutAt = DateTime.Now;
                                     if (WriteParameterHandler != null)
