@@ -50,7 +50,15 @@ namespace MRC
             {
                 if (value.StartsWith("b", StringComparison.OrdinalIgnoreCase))
                 {
-                    iValue = Convert.ToInt32(value.Substring(1), 2);
+                    // Text after "b" that is no binary number reads as unreadable.
+                    try
+                    {
+                        iValue = Convert.ToInt32(value.Substring(1), 2);
+                    }
+                    catch (Exception)
+                    {
+                        iValue = -1;
+                    }
                 }
                 else
                 {
@@ -102,7 +110,14 @@ namespace MRC
             {
                 if (value.StartsWith("b", StringComparison.OrdinalIgnoreCase))
                 {
-                    uiValue = Convert.ToUInt32(value.Substring(1), 2);
+                    try
+                    {
+                        uiValue = Convert.ToUInt32(value.Substring(1), 2);
+                    }
+                    catch (Exception)
+                    {
+                        uiValue = 0;
+                    }
                 }
                 else
                 {

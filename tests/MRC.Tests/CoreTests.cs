@@ -125,6 +125,8 @@ namespace MRC.Tests
             Assert.Equal(5u, ConvertValue.ToDecimal("b101"));
             Assert.Equal(uint.MaxValue, ConvertValue.ToDecimal("abc"));
             Assert.Equal(0u, ConvertValue.ToUint32("abc"));
+            Assert.Equal(uint.MaxValue, ConvertValue.ToDecimal("b2"));
+            Assert.Equal(0u, ConvertValue.ToUint32("b2"));
             Assert.Equal(0xABu, ConvertValue.ToUint32("0xAB"));
             Assert.Equal(0xABu, (uint)ConvertValue.ToByte("AB", "hex"));
             Assert.Equal("0x00FF", ConvertValue.ToString(255, "hex", 2));
