@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using System.Threading.Tasks;
+using System.Threading;
 using System.Xml;
 using MRC;
 using MRC.CAN;
@@ -62,13 +62,13 @@ namespace MRC.Tests
             Assert.Empty(buffer);
 
             // An Add waits while the read or timer thread holds the list.
-            Task add;
+            Thread add = new Thread(() => buffer.Add(read, 5, 2, 60000));
             lock (buffer)
             {
-                add = Task.Run(() => buffer.Add(read, 5, 2, 60000));
-                Assert.False(add.Wait(200));
+                add.Start();
+                Assert.False(add.Join(200));
             }
-            add.Wait();
+            add.Join();
             Assert.Equal(1, buffer.MessagesForNode(5));
         }
 
