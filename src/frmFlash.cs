@@ -566,32 +566,36 @@ namespace MRC
                 _flashsource[i] = FILL_VAL;
             }
 
-            do
+            try
             {
-                s = sr.ReadLine();
-                if (s != null)
+                do
                 {
-                    // Process each line
-                    idata.hexString = s;
-                    // Only data records (type 0) with a start address below 0xFFFF are copied.
-                    // Every other record type is skipped.
-                    if ((idata.Type == 0) && (idata.Address < FLASH_ADDRESS_END))
+                    s = sr.ReadLine();
+                    if (s != null)
                     {
-                        j = (int)idata.Address;
-                        for (i = 0; i < idata.ByteCount; i++)
+                        // Process each line
+                        idata.hexString = s;
+                        // Only data records (type 0) with a start address below 0xFFFF are copied.
+                        // Every other record type is skipped.
+                        if ((idata.Type == 0) && (idata.Address < FLASH_ADDRESS_END))
                         {
-                            _flashsource[j] = idata.Data[i];
-                            j++;
+                            j = (int)idata.Address;
+                            for (i = 0; i < idata.ByteCount; i++)
+                            {
+                                _flashsource[j] = idata.Data[i];
+                                j++;
+                            }
+                            // Set by any data record, and cleared above when another file is read.
+                            _FlashAvail = true;
                         }
-                        // Set by any data record, and cleared above when another file is read.
-                        _FlashAvail = true;
+
                     }
-
-                }
-            } while (s != null);
-
-
-            sr.Close();
+                } while (s != null);
+            }
+            finally
+            {
+                sr.Close();
+            }
             System.Diagnostics.Trace.WriteLine(System.DateTime.Now.ToLongTimeString() + " : Firmware Read Completed");
         }
 
