@@ -448,11 +448,20 @@ namespace MRC
                     catch (Exception ex)
                     {
                         System.Diagnostics.Trace.WriteLine(System.DateTime.Now.ToLongTimeString() + " : frmReadRAM-btnSave_Click (" + ex.Message + ")");
+                        MessageBox.Show(ex.Message, "Save Sorter Messages");
+                        break;
                     }
                 }
-                // The stream is closed after all rows, even when single lines failed and were only
-                // traced.
-                MyStream.Close();
+                // The stream is closed after all rows, or after the first line that failed. Closing
+                // writes what is still buffered, so a full disk can fail there as well.
+                try
+                {
+                    MyStream.Close();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message, "Save Sorter Messages");
+                }
             }
         }
 
