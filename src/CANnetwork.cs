@@ -5,6 +5,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using System.Diagnostics;
 using System.Linq;
+using MRC.ECC;
 
 
 
@@ -26,8 +27,8 @@ namespace MRC
         /// The low 24 bits of each page mask are the node bits. The upper byte is a fixed value per
         /// page, and ResetNodeMask and SetNodeMask restore it.
         /// </summary>
-        private uint[] _nodeMask = new uint[4] {0x11000000u, 
-            0x12000000u, 0x14000000u, 0x18000000u};
+        private uint[] _nodeMask = new uint[4] {MSG.PAGE0, 
+            MSG.PAGE1, MSG.PAGE2, MSG.PAGE3};
         private string _nodeString = string.Empty;		// string display of current node number(s)
         private Int32[] _count = new Int32[4];
 
@@ -204,19 +205,19 @@ namespace MRC
                 // from GetNodeMask.
                 if (Page == 0)
                 {
-                    _nodeMask[0] |= 0x11000000u;
+                    _nodeMask[0] |= MSG.PAGE0;
                 }
                 else if (Page == 1)
                 {
-                    _nodeMask[1] |= 0x12000000u;
+                    _nodeMask[1] |= MSG.PAGE1;
                 }
                 else if (Page == 2)
                 {
-                    _nodeMask[2] |= 0x14000000u;
+                    _nodeMask[2] |= MSG.PAGE2;
                 }
                 else if (Page == 3)
                 {
-                    _nodeMask[3] |= 0x18000000u;
+                    _nodeMask[3] |= MSG.PAGE3;
                 }
 
                 SetNodeProperties(Page);
@@ -227,10 +228,10 @@ namespace MRC
         public void ResetNodeMask()
         {
             // Clears every node bit but keeps each page's upper byte.
-            _nodeMask[0] = 0x11000000u;
-            _nodeMask[1] = 0x12000000u;
-            _nodeMask[2] = 0x14000000u;
-            _nodeMask[3] = 0x18000000u;
+            _nodeMask[0] = MSG.PAGE0;
+            _nodeMask[1] = MSG.PAGE1;
+            _nodeMask[2] = MSG.PAGE2;
+            _nodeMask[3] = MSG.PAGE3;
 
             // Counts are cleared here, but lowest nodes and the node string are left as they were
             // until SetNodeProperties runs again.
@@ -251,7 +252,7 @@ namespace MRC
             if (Page == 0)
             {
                 // Node Page 1 - all nodes on
-                _nodeMask[0] = (0x00FFFFFFu | 0x11000000u);
+                _nodeMask[0] = (0x00FFFFFFu | MSG.PAGE0);
                 // 24 is the whole page, matching the 24 low bits set in 0x00FFFFFF.
                 _count[0] = 24;
             }
@@ -259,19 +260,19 @@ namespace MRC
             else if (Page == 1)
             {
                 // Node Page 2 - all nodes on
-                _nodeMask[1] = (0x00FFFFFFu | 0x12000000u);
+                _nodeMask[1] = (0x00FFFFFFu | MSG.PAGE1);
                 _count[1] = 24;
             }
             else if (Page == 2)
             {
                 // Node Page 3 - all nodes on
-                _nodeMask[2] = (0x00FFFFFFu | 0x14000000u);
+                _nodeMask[2] = (0x00FFFFFFu | MSG.PAGE2);
                 _count[2] = 24;
             }
             else if (Page == 3)
             {
                 // Node Page 4 - all nodes on
-                _nodeMask[3] = (0x00FFFFFFu | 0x18000000u);
+                _nodeMask[3] = (0x00FFFFFFu | MSG.PAGE3);
                 _count[3] = 24;
             }
         }
