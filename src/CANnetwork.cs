@@ -422,7 +422,7 @@ namespace MRC
             {
                 UInt32 Mask = (UInt32)Math.Pow(2, Node - 1);
                 if (Active)
-                    _activeNodeList |= (UInt32)Mask;
+                    _activeNodeList |= Mask;
                 else
                     _activeNodeList &= ~Mask;
 
