@@ -742,10 +742,8 @@ namespace MRC
                 }
                 if (!Found)
                 {
-                    ParameterValueInfo NewParam = new ParameterValueInfo();
                     // On a miss, the caller's object itself is stored, not a copy.
-                    NewParam = value;
-                    this.List.Add(NewParam);
+                    this.List.Add(value);
                 }
             }
         }
