@@ -231,7 +231,7 @@ namespace MRC
         {
             bool bAllow = false;
             bool bBlock = false;
-            bool bMsgisForNode = false;
+            bool bExcludeMatch = false;
             // Starts true, so standard messages and the Node 0 case always reach the rule check.
             bool bMsgIsForNode = true;
 
@@ -291,7 +291,7 @@ namespace MRC
                             bUSrcIds = false;
                             bUDestIds = false;
                             bMsgDetails = false;
-                            bMsgisForNode = false;
+                            bExcludeMatch = false;
                             if (NewMsg.MsgType == Fd1.MsgType)
                             {
                                 if (NewMsg.MsgType == MsgTypes.Extended)
@@ -302,7 +302,7 @@ namespace MRC
                                         {
                                             // An exclude rule whose IDs match goes on to its byte
                                             // filters, and blocks when it has none.
-                                            bMsgisForNode = ((Fd1.DestinationID == 0xFF) || (NewMsg.Destination == Fd1.DestinationID)) && ((Fd1.SourceID == 0xFF) || (NewMsg.Source == Fd1.SourceID));
+                                            bExcludeMatch = ((Fd1.DestinationID == 0xFF) || (NewMsg.Destination == Fd1.DestinationID)) && ((Fd1.SourceID == 0xFF) || (NewMsg.Source == Fd1.SourceID));
                                         }
                                         else
                                         {
@@ -320,13 +320,13 @@ namespace MRC
                                 // A standard rule (AddFilter) matches on the message's whole ID.
                                 else if (NewMsg.ID == Fd1.ID)
                                 {
-                                    bMsgisForNode = Fd1.Exclude;
+                                    bExcludeMatch = Fd1.Exclude;
                                     bMsgDetails = !Fd1.Exclude;
                                 }
 
-                                // bMsgisForNode marks a matching exclude rule: its byte filters
+                                // bExcludeMatch marks a matching exclude rule: its byte filters
                                 // block, and with none set the message is blocked.
-                                if (bMsgDetails | bMsgisForNode)
+                                if (bMsgDetails | bExcludeMatch)
                                 {
                                     bool bByteFiltersSet = false;
 
@@ -376,7 +376,7 @@ namespace MRC
                                             bAllow = true;
 
                                     if (bByteFiltersSet == false)
-                                        if (bMsgisForNode)
+                                        if (bExcludeMatch)
                                             bBlock = true;
                                 }
 
