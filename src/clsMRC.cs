@@ -247,11 +247,11 @@ namespace MRC
                 {
                     if (NewMsg.IsPLC2Peer)
                     {
-                        for (int iNode = 0; iNode < 4; iNode++)
+                        for (int iPage = 0; iPage < 4; iPage++)
                         {
                             // A PLC-to-peer message counts as belonging to the node when its ID
                             // holds every bit of one of the four masks from the node.
-                            if (((NewMsg.ID & _node.GetMask(iNode)) == _node.GetMask(iNode)) && (_node.GetNodeMask(iNode) != 0))
+                            if (((NewMsg.ID & _node.GetMask(iPage)) == _node.GetMask(iPage)) && (_node.GetNodeMask(iPage) != 0))
                             {
                                 bMsgIsForNode = true;
                                 break;
