@@ -37,7 +37,7 @@ namespace MRC
             _cancel  = false;
             _currentNode = 1;
             int k = 0;
-            int c = 0;
+            int misses = 0;
             ExtendedNode mode = new ExtendedNode();
             DateTime tstart = DateTime.Now ;
             // Nodes 1..96 are scanned in order, four pages of 24.
@@ -80,15 +80,15 @@ namespace MRC
                 if (_continueNode != _currentNode)
                 {
                     _cancelNode = _currentNode;
-                    c++;
+                    misses++;
                     // On a second consecutive miss below node 73, i jumps to 72 so the next loop
                     // pass scans node 73; from node 73 up the scan is cancelled.
-                    if (c > 1)
+                    if (misses > 1)
                     {
                         if (_currentNode < 73)
                         {
                             i = 72;
-                            c = 0;
+                            misses = 0;
                         }
                         else
                         {
@@ -98,7 +98,7 @@ namespace MRC
                 }
                 else
                 {
-                    c = 0;
+                    misses = 0;
                 }
 
                 if (_cancel)
