@@ -36,7 +36,7 @@ namespace MRC
         {
             _cancel  = false;
             _currentNode = 1;
-            int k = 0;
+            int reads = 0;
             int misses = 0;
             ExtendedNode mode = new ExtendedNode();
             DateTime tstart = DateTime.Now ;
@@ -44,7 +44,7 @@ namespace MRC
             for (byte i = 1; i < 97; i++)
             {
                 mode.Node = i;
-                k = 0;
+                reads = 0;
                 // Waits until the previous node has no pending acknowledgements before moving on.
                 WaitForCurrentNode(false);
                 if (_cancelNode == _currentNode)
@@ -53,7 +53,7 @@ namespace MRC
                 }
                 _cancelNode = 0;
                 _currentNode = i;
-                k = 0;
+                reads = 0;
                 // Holds off sending while more than four messages await acknowledgement, unless
                 // cancelled.
                 while (_AckBuffer.Count > 4)
@@ -62,13 +62,13 @@ namespace MRC
                     {
                         break;
                     }
-                    k = 0;
+                    reads = 0;
                 };
                 if (_cancelNode != _currentNode)
                 {
                     ReadParameter(mode, 122, 1);
                     tstart = DateTime.Now;
-                    k++;
+                    reads++;
                 }
                 // Busy-waits up to 5000 ms for a success acknowledgement from this node.
                 do
