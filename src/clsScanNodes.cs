@@ -1,5 +1,6 @@
 using System;
 using System.Threading;
+using MRC.ECC;
 
 namespace MRC
 {
@@ -66,7 +67,7 @@ namespace MRC
                 };
                 if (_cancelNode != _currentNode)
                 {
-                    ReadParameter(mode, 122, 1);
+                    ReadParameter(mode, PARAM.ZoneStatus, 1);
                     tstart = DateTime.Now;
                     reads++;
                 }
