@@ -329,9 +329,9 @@ namespace MRC
             if (index > 0 & index < 5)
             {
                 string datakey = "Index " + index.ToString();
-                UltraGridCell g = this.Rows.GetRowWithListIndex(parameter).Cells[datakey];
+                UltraGridCell cell = this.Rows.GetRowWithListIndex(parameter).Cells[datakey];
                 ds.Rows[parameter].SetCellValue(datakey, value);
-                WriteCellRemove(g);
+                WriteCellRemove(cell);
             }
         }
 
