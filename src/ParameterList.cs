@@ -116,15 +116,15 @@ namespace MRC
         /// <summary>
         /// This method will lookup a Device Parameter and return the parameter.
         /// </summary>
-        /// <param name="NodeNumber">uint</param>
+        /// <param name="Number">int</param>
         /// <returns>ParameterInfo</returns>
-        public virtual ParameterInfo this[int Index]
+        public virtual ParameterInfo this[int Number]
         {
             get
             {
                 foreach (ParameterInfo Param in this.List)
                 {
-                    if (Param.Number.Equals(Index))
+                    if (Param.Number.Equals(Number))
                     {
                         return Param;
                     }
