@@ -1151,8 +1151,7 @@ namespace MRC
 					cANMessage.Update();
 					if (CAN_IF != null)
 					{
-						CANResult cANResult;
-						if ((cANResult = CAN_IF.Write(cANMessage)) == CANResult.CAN_OK)
+						if (CAN_IF.Write(cANMessage) == CANResult.CAN_OK)
 						{
 							ProcessMessage(cANMessage);
 						}
@@ -1314,7 +1313,7 @@ namespace MRC
 						cANMessage.Data[4] = (byte)(num & 0xFF);
 					}
 					cANMessage.MsgType = MsgTypes.MSGTYPE_EXTENDED;
-					byte b2 = (cANMessage.Data[0] = CAN_SeqNo);
+					cANMessage.Data[0] = CAN_SeqNo;
 					cANMessage.Data[1] = 16;
 					cANMessage.Data[2] = (byte)Parameter;
 					cANMessage.Data[3] = (byte)Index;
@@ -1625,8 +1624,7 @@ namespace MRC
 					// expected to be checked; rbInitCard_Click maintains that.
 					cANResult = CAN_IF.Init("USB", pGetBaudrate());
 					Properties.Settings.Default.LastInterfaceUsed = "PCAN";
-					DateTime now = DateTime.Now;
-					Trace.WriteLine(now.ToLongTimeString() + " : PCAN interface initalized (" + cANResult.ToString() + ")");
+					Trace.WriteLine(DateTime.Now.ToLongTimeString() + " : PCAN interface initalized (" + cANResult.ToString() + ")");
 				}
 				else if (stateButtonTool5.Checked)
 				{
@@ -1648,8 +1646,7 @@ namespace MRC
 				{
 					// This adapter choice always reports failure, and CAN_IF is left as it was.
 					cANResult = CANResult.CAN_ERRMASK;
-					DateTime now = DateTime.Now;
-					Trace.WriteLine(now.ToLongTimeString() + " : BradComm Not Supported");
+					Trace.WriteLine(DateTime.Now.ToLongTimeString() + " : BradComm Not Supported");
 				}
 				else
 				{
