@@ -8,6 +8,7 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using System.Xml;
 using MRC.CAN;
+using MRC.ECC;
 using MRC.UI;
 
 namespace MRC
@@ -208,9 +209,9 @@ namespace MRC
 				// Commands 129, 130 and 131 push values the node sends on its own, for parameters
 				// 124, 123 and 122. Data[1] is the index and the value starts at byte 2, so Len -
 				// 2 bytes are decoded.
-				if (MyMsg.Command == 129)
+				if (MyMsg.Command == MSG.msgPLCFaultType)
 				{
-					byte parameterNumber = 124;
+					byte parameterNumber = PARAM.ZoneFaults;
 					uint value = ConvertValue.ToUint32(MyMsg, 2, MyMsg.Len - 2);
 					ParameterInfo parameterDefinition = _ParamInfo_ecc[parameterNumber];
 					byte index = MyMsg.Data[1];
@@ -224,9 +225,9 @@ namespace MRC
 						_NewParameterHandler(MyMsg.Source, parameterNumber, index, value);
 					}
 				}
-				else if (MyMsg.Command == 130)
+				else if (MyMsg.Command == MSG.msgPLCWarningType)
 				{
-					byte parameterNumber2 = 123;
+					byte parameterNumber2 = PARAM.ZoneWarning;
 					uint value2 = ConvertValue.ToUint32(MyMsg, 2, MyMsg.Len - 2);
 					ParameterInfo parameterDefinition2 = _ParamInfo_ecc[parameterNumber2];
 					byte index2 = MyMsg.Data[1];
@@ -240,9 +241,9 @@ namespace MRC
 						_UpdateNodeStatus(cANNode);
 					}
 				}
-				else if (MyMsg.Command == 131)
+				else if (MyMsg.Command == MSG.msgPLCZoneStatusType)
 				{
-					byte parameterNumber3 = 122;
+					byte parameterNumber3 = PARAM.ZoneStatus;
 					uint value3 = ConvertValue.ToUint32(MyMsg, 2, MyMsg.Len - 2);
 					ParameterInfo parameterDefinition3 = _ParamInfo_ecc[parameterNumber3];
 					byte index3 = MyMsg.Data[1];
@@ -268,28 +269,28 @@ namespace MRC
 						// 124 value for that index is forced to 0; if bit 0x4000000 is clear, 123
 						// is forced to 0. Listeners are told only when the cached value actually
 						// changes.
-						if (parameterNumber4 == 122)
+						if (parameterNumber4 == PARAM.ZoneStatus)
 						{
-							if ((num & 0x2000000u) == 0 && cANNode.Parameter[(byte)124].Index[index4].Value != 0)
+							if ((num & 0x2000000u) == 0 && cANNode.Parameter[PARAM.ZoneFaults].Index[index4].Value != 0)
 							{
-								cANNode.Parameter[(byte)124].Index[index4].Value = 0u;
+								cANNode.Parameter[PARAM.ZoneFaults].Index[index4].Value = 0u;
 								if (_NewParameterHandler != null)
 								{
-									_NewParameterHandler(MyMsg.Source, 124, index4, 0u);
+									_NewParameterHandler(MyMsg.Source, PARAM.ZoneFaults, index4, 0u);
 								}
 							}
-							if ((num & 0x4000000u) == 0 && cANNode.Parameter[(byte)123].Index[index4].Value != 0)
+							if ((num & 0x4000000u) == 0 && cANNode.Parameter[PARAM.ZoneWarning].Index[index4].Value != 0)
 							{
-								cANNode.Parameter[(byte)123].Index[index4].Value = 0u;
+								cANNode.Parameter[PARAM.ZoneWarning].Index[index4].Value = 0u;
 								if (_NewParameterHandler != null)
 								{
-									_NewParameterHandler(MyMsg.Source, 123, index4, 0u);
+									_NewParameterHandler(MyMsg.Source, PARAM.ZoneWarning, index4, 0u);
 								}
 							}
 						}
 						// Only these three status parameters stamp LastUpdateTime and refresh the
 						// node status view.
-						if (parameterNumber4 == 122 || parameterNumber4 == 124 || parameterNumber4 == 123)
+						if (parameterNumber4 == PARAM.ZoneStatus || parameterNumber4 == PARAM.ZoneFaults || parameterNumber4 == PARAM.ZoneWarning)
 						{
 							cANNode.LastUpdateTime = DateTime.Now;
 							if (_UpdateNodeStatus != null)
@@ -1056,11 +1057,11 @@ namespace MRC
 			// Parameter 122 is always polled, so inactive nodes can come back. 123 and 124 are
 			// polled only for active nodes. Polls use 1 retry at 500 ms so a dead node is dropped
 			// quickly.
-			ReadParameter(nodeMask, 122, _PollIndex, 1, 500);
+			ReadParameter(nodeMask, PARAM.ZoneStatus, _PollIndex, 1, 500);
 			if (_can[_PollNode].Active)
 			{
-				ReadParameter(nodeMask, 123, _PollIndex, 1, 500);
-				ReadParameter(nodeMask, 124, _PollIndex, 1, 500);
+				ReadParameter(nodeMask, PARAM.ZoneWarning, _PollIndex, 1, 500);
+				ReadParameter(nodeMask, PARAM.ZoneFaults, _PollIndex, 1, 500);
 			}
 		}
 
@@ -1098,7 +1099,7 @@ namespace MRC
 		private CANResult SendGlobalMsg(byte Command)
 		{
 			CANMessage cANMessage = new CANMessage();
-			cANMessage.ID = 640u;
+			cANMessage.ID = MSG.msgGlobalCmdReq;
 			cANMessage.Len = 3;
 			cANMessage.MsgType = MsgTypes.MSGTYPE_STANDARD;
 			cANMessage.Data[0] = CAN_SeqNo;
