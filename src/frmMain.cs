@@ -599,13 +599,13 @@ namespace MRC
 		/// </summary>
 		public virtual void NodeStatusWindowOpen()
 		{
-			Infragistics.Win.UltraWinToolbars.ButtonTool button = (Infragistics.Win.UltraWinToolbars.ButtonTool)ultraToolbarsManager1.Tools["Reset"];
-			Infragistics.Win.UltraWinToolbars.ButtonTool button2 = (Infragistics.Win.UltraWinToolbars.ButtonTool)ultraToolbarsManager1.Tools["Refresh"];
+			Infragistics.Win.UltraWinToolbars.ButtonTool resetButton = (Infragistics.Win.UltraWinToolbars.ButtonTool)ultraToolbarsManager1.Tools["Reset"];
+			Infragistics.Win.UltraWinToolbars.ButtonTool refreshButton = (Infragistics.Win.UltraWinToolbars.ButtonTool)ultraToolbarsManager1.Tools["Refresh"];
 			frmNodeStatus frmNodeStatus = new frmNodeStatus(_ParamInfo_ecc, _can);
 			_UpdateNodeStatus = (UpdateNodeStatusDelegate)Delegate.Combine(_UpdateNodeStatus, new UpdateNodeStatusDelegate(frmNodeStatus.UpdateNodeStatus));
 			frmNodeStatus.OpenWindowHandler += OpenWindow;
-			button.ToolClick += frmNodeStatus.ResetNodeStatus;
-			button2.ToolClick += frmNodeStatus.ResetNodeStatus;
+			resetButton.ToolClick += frmNodeStatus.ResetNodeStatus;
+			refreshButton.ToolClick += frmNodeStatus.ResetNodeStatus;
 			frmNodeStatus.FormClosed += NodeWindowsClosed;
 			frmNodeStatus.TopLevel = false;
 			Control[] array = new Control[1] { frmNodeStatus };
@@ -622,10 +622,10 @@ namespace MRC
 
 		private void NodeWindowsClosed(object sender, FormClosedEventArgs e)
 		{
-			Infragistics.Win.UltraWinToolbars.ButtonTool button = (Infragistics.Win.UltraWinToolbars.ButtonTool)ultraToolbarsManager1.Tools["Refresh"];
+			Infragistics.Win.UltraWinToolbars.ButtonTool refreshButton = (Infragistics.Win.UltraWinToolbars.ButtonTool)ultraToolbarsManager1.Tools["Refresh"];
 			frmNodeStatus frmNodeStatus = (frmNodeStatus)sender;
 			_UpdateNodeStatus = (UpdateNodeStatusDelegate)Delegate.Remove(_UpdateNodeStatus, new UpdateNodeStatusDelegate(frmNodeStatus.UpdateNodeStatus));
-			button.ToolClick -= frmNodeStatus.ResetNodeStatus;
+			refreshButton.ToolClick -= frmNodeStatus.ResetNodeStatus;
 			frmNodeStatus.OpenWindowHandler -= OpenWindow;
 		}
 
@@ -1214,8 +1214,8 @@ namespace MRC
 							}
 							// The node number is taken from the low 6 bits of the ID, for example
 							// 0x2A5 gives 37.
-							byte b = (byte)(Msg.ID & 0x3F);
-							if (AckNode == b && Msg.Data[1] == AckSeqNo)
+							byte sourceNode = (byte)(Msg.ID & 0x3F);
+							if (AckNode == sourceNode && Msg.Data[1] == AckSeqNo)
 							{
 								result = true;
 							}
