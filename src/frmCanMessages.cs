@@ -1068,7 +1068,7 @@ namespace MRC
 			this.tbMessages.Ribbon.NonInheritedRibbonTabs.AddRange(new Infragistics.Win.UltraWinToolbars.RibbonTab[] {
             ribbonTab1});
 			this.tbMessages.Ribbon.Visible = true;
-			this.tbMessages.ShowFullMenusDelay = MAX_ROWS;
+			this.tbMessages.ShowFullMenusDelay = 500;
 			appearance12.Image = ((object)(resources.GetObject("appearance12.Image")));
 			btnFilters.SharedPropsInternal.AppearancesLarge.Appearance = appearance12;
 			btnFilters.SharedPropsInternal.Caption = "Filters";
