@@ -502,7 +502,7 @@ namespace MRC
 				}
 				try
 				{
-					_swLog.WriteLine(((string) str).TrimEnd(','));
+					_swLog.WriteLine(str.TrimEnd(','));
 				}
 				catch(Exception e)
 				{
@@ -612,7 +612,7 @@ namespace MRC
 				scb = (Infragistics.Win.UltraWinGrid.RowScrollbarUIElement) ultraGrid1.DisplayLayout.UIElement.GetDescendant(typeof(Infragistics.Win.UltraWinGrid.RowScrollbarUIElement));
 			
 				if (scb != null)
-					nTotalWidth += (int) scb.Rect.Width;
+					nTotalWidth += scb.Rect.Width;
 
 				// The Message column takes the width that remains after the other visible columns
 				// and the scrollbar, but never less than its content auto-size width.
