@@ -375,11 +375,11 @@ namespace MRC
 				bool bPCAN;
 				bPCAN = dialog.FileName.Contains(".trc");
 
-				bool bRunningLog;
+				bool bWasStopped;
 				// Replay is fed through NewMessageHandler, which drops everything while the viewer
 				// is stopped. Viewing is forced on for the load, and the previous state is put
 				// back afterwards.
-				bRunningLog=this._stopMessageViewer;
+				bWasStopped=this._stopMessageViewer;
 				this._stopMessageViewer = false;
                 System.IO.StreamReader reader = new System.IO.StreamReader(dialog.FileName);
 				string sText;
@@ -446,7 +446,7 @@ namespace MRC
 
 				//Update the display to show all the data.
 				UpdateFromBuffer();
-				this._stopMessageViewer = bRunningLog;
+				this._stopMessageViewer = bWasStopped;
                 reader.Close();
 			}
 		}
