@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolTip;
+using MRC.ECC;
 
 namespace MRC
 {
@@ -156,13 +157,13 @@ namespace MRC
                     // node is active, set color to green (by default)
                     btnNode[Node].BackColor = Color.Green;
                     // stall faults are indicated in physical unit Index1-4 byte 124
-                    if ((ThisNode.Parameter[(byte)124].Index[1].Value + ThisNode.Parameter[(byte)124].Index[2].Value + ThisNode.Parameter[(byte)124].Index[3].Value + ThisNode.Parameter[(byte)124].Index[4].Value) > 0)
+                    if ((ThisNode.Parameter[PARAM.ZoneFaults].Index[1].Value + ThisNode.Parameter[PARAM.ZoneFaults].Index[2].Value + ThisNode.Parameter[PARAM.ZoneFaults].Index[3].Value + ThisNode.Parameter[PARAM.ZoneFaults].Index[4].Value) > 0)
                     {
                         // A nonzero value in any of the four zones of parameter 124 takes priority
                         // and shows red; parameter 123 gives orange only when 124 is clear.
                         btnNode[Node].BackColor = Color.Red;
                     }
-                    else if ((ThisNode.Parameter[(byte)123].Index[1].Value + ThisNode.Parameter[(byte)123].Index[2].Value + ThisNode.Parameter[(byte)123].Index[3].Value + ThisNode.Parameter[(byte)123].Index[4].Value) > 0)
+                    else if ((ThisNode.Parameter[PARAM.ZoneWarning].Index[1].Value + ThisNode.Parameter[PARAM.ZoneWarning].Index[2].Value + ThisNode.Parameter[PARAM.ZoneWarning].Index[3].Value + ThisNode.Parameter[PARAM.ZoneWarning].Index[4].Value) > 0)
                     {
                         btnNode[Node].BackColor = Color.Orange;
                     }
@@ -187,8 +188,8 @@ namespace MRC
             {
                 // Each zone adds text from both fault parameters; a zone with no text for either
                 // is left out of the tip.
-                tmpStr = _ParamInfo_ecc[124].BitFlags.RuntimeToolTip(_can[ThisNode].Parameter[(byte)124].Index[i].Value);
-                tmpStr += _ParamInfo_ecc[123].BitFlags.RuntimeToolTip(_can[ThisNode].Parameter[(byte)123].Index[i].Value);
+                tmpStr = _ParamInfo_ecc[PARAM.ZoneFaults].BitFlags.RuntimeToolTip(_can[ThisNode].Parameter[PARAM.ZoneFaults].Index[i].Value);
+                tmpStr += _ParamInfo_ecc[PARAM.ZoneWarning].BitFlags.RuntimeToolTip(_can[ThisNode].Parameter[PARAM.ZoneWarning].Index[i].Value);
                 if (tmpStr.Length > 0)
                 {
                     if (ToolTipStr.Length > 0) ToolTipStr += "<br/>";
