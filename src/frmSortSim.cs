@@ -5,6 +5,7 @@ using System.IO;
 
 using Infragistics.Win.UltraWinDataSource;
 using MRC.CAN;
+using MRC.ECC;
 
 namespace MRC
 {
@@ -49,7 +50,7 @@ namespace MRC
 
             // A divert request is recognised only when the message Source equals the Node of an
             // ExtendedNode built from this form's node, and Command is 0x85.
-            if (NewMsg.Source == myNode.Node && NewMsg.Command == 0x85 )
+            if (NewMsg.Source == myNode.Node && NewMsg.Command == MSG.msgPLCDvtReq )
             {
 
                 if (chkDest1.Checked == true && chkDest2.Checked == false && chkDest3.Checked == false && txtDest1.Text != "")
@@ -172,7 +173,7 @@ namespace MRC
                     // in request order, then the chosen path.
                     ConfResponse.Len = 5;
                     ConfResponse.Data[0] = NewMsg.Data[0];
-                    ConfResponse.Data[1] = 0x07;
+                    ConfResponse.Data[1] = MSG.msgPLCDvtResp;
                     ConfResponse.Data[2] = NewMsg.Data[1];
                     ConfResponse.Data[3] = NewMsg.Data[2];
                     ConfResponse.Data[4] = package_path;
@@ -228,7 +229,7 @@ namespace MRC
             // The checkbox and the command are tested before Byte.Parse reads txtDvtCnfNode, so
             // its text matters only for a divert confirmation while the option is on. The command
             // is taken from the third byte of the ID.
-            if (chkDvtConfNode.Checked == true && ((NewMsg.ID >> 16) & 0xFF) == 0x86 && (NewMsg.ID & 0xFF) == Byte.Parse(txtDvtCnfNode.Text))
+            if (chkDvtConfNode.Checked == true && ((NewMsg.ID >> 16) & 0xFF) == MSG.msgPLCDvtCnf && (NewMsg.ID & 0xFF) == Byte.Parse(txtDvtCnfNode.Text))
             {
                 CANMessage ConfResponse = new CANMessage();
                 ConfResponse.MsgType = MsgTypes.MSG_EXTENDED;
