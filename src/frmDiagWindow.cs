@@ -310,9 +310,9 @@ namespace MRC
         void Wait()
         {
             // This pumps the message loop for about 50 ms, so replies and UI events are handled
-            // while the reads are spaced out. It loops until the clock passes fin plus 50 ms.
-            DateTime fin = DateTime.Now;
-            while (DateTime.Now.CompareTo(fin.AddMilliseconds(50)) < 1)
+            // while the reads are spaced out. It loops until the clock passes start plus 50 ms.
+            DateTime start = DateTime.Now;
+            while (DateTime.Now.CompareTo(start.AddMilliseconds(50)) < 1)
             {
                 System.Windows.Forms.Application.DoEvents();
             }
