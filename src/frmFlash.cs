@@ -7,6 +7,7 @@ using System.Diagnostics;
 using System.Net.Sockets;
 
 using MRC.CAN;
+using MRC.ECC;
 using CRC;
 
 namespace MRC
@@ -429,7 +430,7 @@ namespace MRC
                 SetProgressValue((int)i);
                 // * Send PRG (Program Address) command request. 
                 CANMessage MyCANMessage = new CANMessage();
-                MyCANMessage.ID = 0x7C0;
+                MyCANMessage.ID = MSG.msgUpdateFlash;
                 MyCANMessage.Len = 8;
                 MyCANMessage.MsgType = MsgTypes.STANDARD;
                 // programming command
@@ -637,7 +638,7 @@ namespace MRC
 
             CANMessage MyCANMessage = new CANMessage();
             // Uses the same standard ID 0x7C0 as the program command, with command byte 0x04.
-            MyCANMessage.ID = 0x7C0;
+            MyCANMessage.ID = MSG.msgUpdateFlash;
             MyCANMessage.Len = 3;
             MyCANMessage.MsgType = MsgTypes.STANDARD;
             MyCANMessage.Data[0] = 0x00;
