@@ -222,7 +222,7 @@ namespace MRC
                     result = (ushort)(result << 1);
                 }
             }
-            return (ushort)crc_value;
+            return crc_value;
         }
         #endregion Calculate a CRC
 
