@@ -202,7 +202,7 @@ namespace MRC
         /// </summary>
         ushort calcCRC(byte[] dataArray, int beginAddr, int endAddr)
         {
-            ushort crcbit, i, result;
+            ushort crcbit, i, data;
             ushort crc_value = 0;
 
             int limit = dataArray.GetLowerBound(0);
@@ -212,14 +212,14 @@ namespace MRC
 
             for (int j = beginAddr; j <= endAddr; ++j)
             {
-                result = (ushort)(dataArray[j] << 8);
+                data = (ushort)(dataArray[j] << 8);
                 for (crcbit = 0; crcbit < 8; ++crcbit)
                 {
-                    if (((crc_value ^ result) & 0x8000) > 0)
+                    if (((crc_value ^ data) & 0x8000) > 0)
                         crc_value = (ushort)((crc_value << 1) ^ 0xA001);
                     else
                         crc_value = (ushort)(crc_value << 1);
-                    result = (ushort)(result << 1);
+                    data = (ushort)(data << 1);
                 }
             }
             return crc_value;
