@@ -539,7 +539,7 @@ namespace MRC
                             // Parameters missing from the parameter list are skipped rather than
                             // shown.
                             if (tmpParameter != null)
-                                fgParameters.SetData((int)tmp1.Number, (int)tmp2.Index, ConvertValue.ToString(tmp2.Value, tmpParameter.DisplayBase, tmpParameter.ByteSize));
+                                fgParameters.SetData(tmp1.Number, tmp2.Index, ConvertValue.ToString(tmp2.Value, tmpParameter.DisplayBase, tmpParameter.ByteSize));
                         }
                     }
                 }
@@ -556,7 +556,7 @@ namespace MRC
                     {
                         // Here the row comes from GridRow, while the other overloads pass the
                         // parameter number directly as the row argument.
-                        fgParameters.SetData((int)_ParamInfo_ecc[Parameter].GridRow, (int)tmp.Index, 
+                        fgParameters.SetData(_ParamInfo_ecc[Parameter].GridRow, tmp.Index, 
                             ConvertValue.ToString(tmp.Value, _ParamInfo_ecc[Parameter].DisplayBase, 
                             _ParamInfo_ecc[Parameter].ByteSize));
                     }
