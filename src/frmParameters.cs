@@ -179,18 +179,18 @@ namespace MRC
         #region Before Exit/Enter Edit
         private void fgParameters_BeforeExitEditMode(object sender, BeforeExitEditModeEventArgs e)
         {
-            UInt32 iPara;
+            UInt32 uiValue;
 
             String sValue = fgParameters.ActiveCell.Text;
 
             // ToDecimal gives 0xFFFFFFFF for text it cannot read and ToUint32 gives 0, so the value
             // is taken only where the two agree; other text cancels the edit.
-            iPara = ConvertValue.ToDecimal(sValue);
+            uiValue = ConvertValue.ToDecimal(sValue);
 
             if (!e.CancellingEditOperation)
             {
 
-                if (iPara == ConvertValue.ToUint32(sValue))
+                if (uiValue == ConvertValue.ToUint32(sValue))
                 {
                     int iParameter = (int)fgParameters.Rows[fgParameters.ActiveCell.Row.Index].Cells["Number"].Value;
 
@@ -526,20 +526,20 @@ namespace MRC
                 fgParameters.WriteReset();
 
                 // go over the whole array and update the fields
-                foreach (ParameterValueInfo tmp1 in _can[Node].Parameter)
+                foreach (ParameterValueInfo paramValue in _can[Node].Parameter)
                 {
-                    foreach (ParameterIndexValue tmp2 in tmp1.Index)
+                    foreach (ParameterIndexValue indexValue in paramValue.Index)
                     {
                         // if the value is not querried then skip
-                        if (tmp2.Set)
+                        if (indexValue.Set)
                         {
 
-                            ParameterInfo tmpParameter = _ParamInfo_ecc[tmp1.Number];
+                            ParameterInfo tmpParameter = _ParamInfo_ecc[paramValue.Number];
 
                             // Parameters missing from the parameter list are skipped rather than
                             // shown.
                             if (tmpParameter != null)
-                                fgParameters.SetData(tmp1.Number, tmp2.Index, ConvertValue.ToString(tmp2.Value, tmpParameter.DisplayBase, tmpParameter.ByteSize));
+                                fgParameters.SetData(paramValue.Number, indexValue.Index, ConvertValue.ToString(indexValue.Value, tmpParameter.DisplayBase, tmpParameter.ByteSize));
                         }
                     }
                 }
@@ -550,14 +550,14 @@ namespace MRC
         {
             if (Node == _Node)
             {
-                foreach (ParameterIndexValue tmp in _can[Node].Parameter[Parameter].Index)
+                foreach (ParameterIndexValue indexValue in _can[Node].Parameter[Parameter].Index)
                 {
-                    if (tmp.Set)
+                    if (indexValue.Set)
                     {
                         // Here the row comes from GridRow, while the other overloads pass the
                         // parameter number directly as the row argument.
-                        fgParameters.SetData(_ParamInfo_ecc[Parameter].GridRow, tmp.Index, 
-                            ConvertValue.ToString(tmp.Value, _ParamInfo_ecc[Parameter].DisplayBase, 
+                        fgParameters.SetData(_ParamInfo_ecc[Parameter].GridRow, indexValue.Index, 
+                            ConvertValue.ToString(indexValue.Value, _ParamInfo_ecc[Parameter].DisplayBase, 
                             _ParamInfo_ecc[Parameter].ByteSize));
                     }
                 }
