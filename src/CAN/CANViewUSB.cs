@@ -23,8 +23,8 @@ namespace MRC.CAN
                 }
                 catch (IOException)
                 {
-                    // Mono's SerialPort sets DTR on open, which a pseudo terminal (the socat link
-                    // to the stand-in network) refuses: such a port is opened as its device file.
+                    // Mono's SerialPort sets DTR on open, which a pseudo terminal refuses: such a
+                    // port is opened as its device file.
                     stream = new FileStream(Port, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite, 1);
                 }
             }
