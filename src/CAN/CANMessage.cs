@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Text;
+using MRC.ECC;
 
 namespace MRC.CAN
 {
@@ -44,7 +45,7 @@ namespace MRC.CAN
             IsPLC2Peer = false;
             if ((MsgType & MsgTypes.MSGTYPE_EXTENDED) != 0)
             {
-                if ((ID & 0x10000000) != 0)
+                if ((ID & MSG.PLC_2_PEER) != 0)
                 {
                     IsPLC2Peer = true;
                     Command = Data[1];
