@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using MRC.CAN;
+using MRC.ECC;
 
 namespace MRC
 {
@@ -12,8 +13,8 @@ namespace MRC
     /// </summary>
     public partial class frmMFGTestWindow : Form
     {
-        private const int ZONE_STATUS_PARAMETER = 122;
-        private const int ZONE_FAULT_PARAMETER = 124;
+        private const int ZONE_STATUS_PARAMETER = PARAM.ZoneStatus;
+        private const int ZONE_FAULT_PARAMETER = PARAM.ZoneFaults;
 
         private CANNetwork _can;
         private ParameterList _paramInfo;
