@@ -114,7 +114,7 @@ namespace MRC.UI
                 // node is numbered 1 in an empty network.
                 can = new CANNetwork();
 
-                newNode = can.Add((UInt16)System.Convert.ToUInt16(1), "", nodeType);
+                newNode = can.Add(System.Convert.ToUInt16(1), "", nodeType);
 
                 newNode.Parameter = new NodeParameters(); // To prevent null reference when node.Parameter-- used below
 
@@ -151,7 +151,7 @@ namespace MRC.UI
             {
                 // A new node takes its number from the column count, which matches node numbering
                 // only while nodes are numbered 1..n in column order.
-                newNode = can.Add((UInt16)System.Convert.ToUInt16(colNum), "", nodeType);
+                newNode = can.Add(System.Convert.ToUInt16(colNum), "", nodeType);
 
                 //Iterate through the parents parameters, copying them to the new node
                 foreach (ParameterInfo parami in paramList)
