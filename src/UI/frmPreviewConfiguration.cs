@@ -375,8 +375,6 @@ namespace MRC.UI
 
                     ParameterInfo parami = paramList[pName];
 
-                    string paramNum = parami.Name;
-                    string pUnit = parami.UnitOfMeasure;
                     string pRange = parami.RangeValues.FormattedTextToolTip;
                     string pFlag = parami.BitFlags.FormattedTextToolTip;
                     string pDesc = parami.Description;
@@ -461,8 +459,6 @@ namespace MRC.UI
         // Copy Parameter Values from one node (grid column) to others (checkbox)
         public CANNetwork CopyParameters(ArrayList nodeList, CANNetwork ican)
         {
-            ArrayList aNodeList = nodeList;
-
             can = ican;
             int colNum = 0;
             int prevColNum = 0;
@@ -490,14 +486,14 @@ namespace MRC.UI
             }
 
             int total = 0;
-            foreach (System.Windows.Forms.CheckBox cBox in aNodeList)
+            foreach (System.Windows.Forms.CheckBox cBox in nodeList)
             {
                 if (cBox.Checked)
                     total++;
             }
 
             int total2 = 0;            
-            foreach (System.Windows.Forms.CheckBox cBox in aNodeList)
+            foreach (System.Windows.Forms.CheckBox cBox in nodeList)
             {
                 if (cBox.Checked)
                 {
