@@ -471,9 +471,9 @@ namespace MRC.UI
                 return ican;
             }
 
-            foreach (Infragistics.Win.UltraWinGrid.UltraGridCell row in sCellCol)
+            foreach (Infragistics.Win.UltraWinGrid.UltraGridCell cell in sCellCol)
             {
-                colNum = row.Column.Index;
+                colNum = cell.Column.Index;
                 // All selected cells must come from one grid column; prevColNum of 0 means no
                 // column has been seen yet.
                 if (prevColNum != 0 && prevColNum != colNum)
