@@ -69,7 +69,7 @@ namespace MRC
             int cnt = 0;
             int errorCounter = 0;
             ExtendedNode nMask = new ExtendedNode();
-            DateTime dtTimeoutAt = DateTime.Now;
+            DateTime dtSentAt = DateTime.Now;
 
             for (byte i = 1; i < 97; i++)
             {
@@ -123,14 +123,14 @@ namespace MRC
                                     // An earlier acknowledgement must not end this request's wait.
                                     _continueNode = 0;
                                     ReadParameter(nMask, param.Number, j);
-                                    dtTimeoutAt = DateTime.Now;
+                                    dtSentAt = DateTime.Now;
                                     cnt++;
                                 }
                                 // The wait lasts until the acknowledgement handler records this
                                 // node in _continueNode, or until 5000 ms have passed since the
                                 // request was sent. CompareTo(...) < 1 lets the loop run through
                                 // the exact deadline instant.
-                                while (_continueNode != _currentNode && DateTime.Now.CompareTo(dtTimeoutAt.AddMilliseconds(5000)) < 1)
+                                while (_continueNode != _currentNode && DateTime.Now.CompareTo(dtSentAt.AddMilliseconds(5000)) < 1)
                                     Application.DoEvents();
                                 // With no acknowledgement, the node is marked cancelled so that
                                 // the index and parameter loops stop and the scan moves on to the
@@ -244,7 +244,7 @@ namespace MRC
             _currentNode = 0;
             int errorCounter = 0;
             ExtendedNode nMask = new ExtendedNode();
-            DateTime dtTimeoutAt = DateTime.Now;
+            DateTime dtSentAt = DateTime.Now;
 
             for (byte i = 1; i < 97; i++)
             {
@@ -284,10 +284,10 @@ namespace MRC
                                         break;
                                     // An earlier acknowledgement must not end this request's wait.
                                     _continueNode = 0;
-                                    dtTimeoutAt = DateTime.Now;
+                                    dtSentAt = DateTime.Now;
                                     if (WriteParameterHandler != null)
                                         WriteParameterHandler(nMask, pVal.Number, j, pVal.Index[j].Value);
-                                    while (_continueNode != _currentNode && DateTime.Now.CompareTo(dtTimeoutAt.AddMilliseconds(5000)) < 1)
+                                    while (_continueNode != _currentNode && DateTime.Now.CompareTo(dtSentAt.AddMilliseconds(5000)) < 1)
                                         Application.DoEvents();
                                     if (_continueNode != _currentNode)
                                     {
