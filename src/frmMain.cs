@@ -848,56 +848,56 @@ namespace MRC
 			ultraToolbarsManager1.Tools["IP Address"].SharedProps.Visible = false;
 			initDeviceMenuItems(false);
 			ultraToolbarsManager1.Ribbon.SelectedTab = ultraToolbarsManager1.Ribbon.Tabs["Connection"];
-			Infragistics.Win.UltraWinToolbars.ComboBoxTool comboBoxTool = (Infragistics.Win.UltraWinToolbars.ComboBoxTool)ultraToolbarsManager1.Tools["Com Port"];
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Ribbon.ApplicationMenu.ToolAreaLeft.Tools["Connect"];
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool2 = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["PEAK"];
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool3 = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["CANView Ethernet"];
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool4 = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["CANView USB"];
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool5 = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["BradComm"];
-			Infragistics.Win.UltraWinToolbars.ComboBoxTool comboBoxTool2 = (Infragistics.Win.UltraWinToolbars.ComboBoxTool)ultraToolbarsManager1.Tools["Com Port"];
-			Infragistics.Win.UltraWinToolbars.TextBoxTool textBoxTool = (Infragistics.Win.UltraWinToolbars.TextBoxTool)ultraToolbarsManager1.Tools["IP Address"];
+			Infragistics.Win.UltraWinToolbars.ComboBoxTool comPortList = (Infragistics.Win.UltraWinToolbars.ComboBoxTool)ultraToolbarsManager1.Tools["Com Port"];
+			Infragistics.Win.UltraWinToolbars.StateButtonTool menuConnectButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Ribbon.ApplicationMenu.ToolAreaLeft.Tools["Connect"];
+			Infragistics.Win.UltraWinToolbars.StateButtonTool peakButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["PEAK"];
+			Infragistics.Win.UltraWinToolbars.StateButtonTool ethernetButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["CANView Ethernet"];
+			Infragistics.Win.UltraWinToolbars.StateButtonTool usbButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["CANView USB"];
+			Infragistics.Win.UltraWinToolbars.StateButtonTool bradCommButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["BradComm"];
+			Infragistics.Win.UltraWinToolbars.ComboBoxTool comPortCombo = (Infragistics.Win.UltraWinToolbars.ComboBoxTool)ultraToolbarsManager1.Tools["Com Port"];
+			Infragistics.Win.UltraWinToolbars.TextBoxTool ipAddressBox = (Infragistics.Win.UltraWinToolbars.TextBoxTool)ultraToolbarsManager1.Tools["IP Address"];
 			ultraStatusBar1.Panels["sbProgressBar"].ProgressBarInfo.Value = 0;
 			foreach (string item in SerialPort.GetPortNames())
 			{
-				comboBoxTool.ValueList.ValueListItems.Add(item);
+				comPortList.ValueList.ValueListItems.Add(item);
 			}
 			// Any stored value other than the three listed, including the "PCAN" string saved by
 			// btnInit_Click, selects the first adapter button.
 			if (Properties.Settings.Default.LastInterfaceUsed == "CANViewUSB")
 			{
-				stateButtonTool4.Checked = true;
-				comboBoxTool2.SharedProps.Visible = true;
+				usbButton.Checked = true;
+				comPortCombo.SharedProps.Visible = true;
 			}
 			else if (Properties.Settings.Default.LastInterfaceUsed == "CANViewEthernet")
 			{
-				stateButtonTool3.Checked = true;
-				textBoxTool.SharedProps.Visible = true;
+				ethernetButton.Checked = true;
+				ipAddressBox.SharedProps.Visible = true;
 			}
 			else if (Properties.Settings.Default.LastInterfaceUsed == "BradCommunications")
 			{
-				stateButtonTool5.Checked = true;
+				bradCommButton.Checked = true;
 			}
 			else
 			{
-				stateButtonTool2.Checked = true;
+				peakButton.Checked = true;
 			}
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool6 = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["PollStatus"];
+			Infragistics.Win.UltraWinToolbars.StateButtonTool pollStatusButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["PollStatus"];
 			if (Properties.Settings.Default.PollingEnabled.ToLower() == "true")
 			{
 				// int.Parse throws if the stored poll interval is not numeric.
 				tmrPoll.Interval = int.Parse(Properties.Settings.Default.PollInterval);
-				stateButtonTool6.Checked = true;
+				pollStatusButton.Checked = true;
 			}
 			else
 			{
-				stateButtonTool6.Checked = false;
+				pollStatusButton.Checked = false;
 			}
-			textBoxTool.Text = Properties.Settings.Default.GatewayIP;
-			comboBoxTool2.Text = Properties.Settings.Default.CanViewComPort;
+			ipAddressBox.Text = Properties.Settings.Default.GatewayIP;
+			comPortCombo.Text = Properties.Settings.Default.CanViewComPort;
 			if (UserProfile.Manufacturing)
 			{
-				stateButtonTool2.Checked = true;
-				stateButtonTool.Checked = true;
+				peakButton.Checked = true;
+				menuConnectButton.Checked = true;
 				ultraToolbarsManager1.Ribbon.Visible = false;
 				base.WindowState = FormWindowState.Maximized;
 			}
@@ -1602,23 +1602,23 @@ namespace MRC
 		private void btnInit_Click(object sender)
 		{
 			CANResult cANResult = CANResult.CAN_OK;
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool = (Infragistics.Win.UltraWinToolbars.StateButtonTool)sender;
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool2 = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["Connect"];
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool3 = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["PEAK"];
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool4 = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["RSLinx"];
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool5 = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["CANView Ethernet"];
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool6 = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["CANView USB"];
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool7 = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["BradComm"];
-			Infragistics.Win.UltraWinToolbars.ComboBoxTool comboBoxTool = (Infragistics.Win.UltraWinToolbars.ComboBoxTool)ultraToolbarsManager1.Tools["Com Port"];
-			Infragistics.Win.UltraWinToolbars.TextBoxTool textBoxTool = (Infragistics.Win.UltraWinToolbars.TextBoxTool)ultraToolbarsManager1.Tools["IP Address"];
+			Infragistics.Win.UltraWinToolbars.StateButtonTool clickedButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)sender;
+			Infragistics.Win.UltraWinToolbars.StateButtonTool connectButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["Connect"];
+			Infragistics.Win.UltraWinToolbars.StateButtonTool peakButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["PEAK"];
+			Infragistics.Win.UltraWinToolbars.StateButtonTool rsLinxButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["RSLinx"];
+			Infragistics.Win.UltraWinToolbars.StateButtonTool ethernetButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["CANView Ethernet"];
+			Infragistics.Win.UltraWinToolbars.StateButtonTool usbButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["CANView USB"];
+			Infragistics.Win.UltraWinToolbars.StateButtonTool bradCommButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["BradComm"];
+			Infragistics.Win.UltraWinToolbars.ComboBoxTool comPortCombo = (Infragistics.Win.UltraWinToolbars.ComboBoxTool)ultraToolbarsManager1.Tools["Com Port"];
+			Infragistics.Win.UltraWinToolbars.TextBoxTool ipAddressBox = (Infragistics.Win.UltraWinToolbars.TextBoxTool)ultraToolbarsManager1.Tools["IP Address"];
 			// Toolbar events are off while the app-menu Connect button is synced to the sender, so
 			// that setting Checked does not re-enter the click handler.
 			ultraToolbarsManager1.EventManager.AllEventsEnabled = false;
-			stateButtonTool2.Checked = stateButtonTool.Checked;
+			connectButton.Checked = clickedButton.Checked;
 			ultraToolbarsManager1.EventManager.AllEventsEnabled = true;
-			if (stateButtonTool2.Checked)
+			if (connectButton.Checked)
 			{
-				if (stateButtonTool3.Checked)
+				if (peakButton.Checked)
 				{
 					CAN_IF = new PCANInterface();
 					// The selected adapter button decides which interface is created. Only one is
@@ -1627,23 +1627,23 @@ namespace MRC
 					Properties.Settings.Default.LastInterfaceUsed = "PCAN";
 					Trace.WriteLine(DateTime.Now.ToLongTimeString() + " : PCAN interface initalized (" + cANResult.ToString() + ")");
 				}
-				else if (stateButtonTool5.Checked)
+				else if (ethernetButton.Checked)
 				{
 					try
 					{
 						CAN_IF = new CANViewEthernet();
-						cANResult = CAN_IF.Init(textBoxTool.Text, pGetBaudrate());
+						cANResult = CAN_IF.Init(ipAddressBox.Text, pGetBaudrate());
 						Properties.Settings.Default.LastInterfaceUsed = "CANViewEthernet";
-						Properties.Settings.Default.GatewayIP = textBoxTool.Text;
-						Trace.WriteLine(DateTime.Now.ToLongTimeString() + " : CANView Ethernet interface initalized (" + cANResult.ToString() + "):" + textBoxTool.Text);
+						Properties.Settings.Default.GatewayIP = ipAddressBox.Text;
+						Trace.WriteLine(DateTime.Now.ToLongTimeString() + " : CANView Ethernet interface initalized (" + cANResult.ToString() + "):" + ipAddressBox.Text);
 					}
 					catch (Exception ex)
 					{
 						cANResult = CANResult.CAN_ERRMASK;
-						Trace.WriteLine(DateTime.Now.ToLongTimeString() + " : CANView Ethernet Error initalized (" + ex.Message + "):" + textBoxTool.Text);
+						Trace.WriteLine(DateTime.Now.ToLongTimeString() + " : CANView Ethernet Error initalized (" + ex.Message + "):" + ipAddressBox.Text);
 					}
 				}
-				else if (stateButtonTool7.Checked)
+				else if (bradCommButton.Checked)
 				{
 					// This adapter choice always reports failure, and CAN_IF is left as it was.
 					cANResult = CANResult.CAN_ERRMASK;
@@ -1652,10 +1652,10 @@ namespace MRC
 				else
 				{
 					CAN_IF = new CANViewUSB();
-					cANResult = CAN_IF.Init(comboBoxTool.Text, pGetBaudrate());
+					cANResult = CAN_IF.Init(comPortCombo.Text, pGetBaudrate());
 					Properties.Settings.Default.LastInterfaceUsed = "CANViewUSB";
-					Properties.Settings.Default.CanViewComPort = comboBoxTool.Text;
-					Trace.WriteLine(DateTime.Now.ToLongTimeString() + " : CANView USB interface initalized (" + cANResult.ToString() + "):" + comboBoxTool.Text);
+					Properties.Settings.Default.CanViewComPort = comPortCombo.Text;
+					Trace.WriteLine(DateTime.Now.ToLongTimeString() + " : CANView USB interface initalized (" + cANResult.ToString() + "):" + comPortCombo.Text);
 				}
 				// Settings are saved even when init failed, so the last chosen adapter, IP and
 				// port persist.
@@ -1665,14 +1665,14 @@ namespace MRC
 					// The read timer (25 ms) drains the adapter. Polling starts only if the Poll
 					// Status button is checked.
 					tmrRead.Enabled = true;
-					Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool8 = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["PollStatus"];
-					tmrPoll.Enabled = stateButtonTool8.Checked;
+					Infragistics.Win.UltraWinToolbars.StateButtonTool pollStatusButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["PollStatus"];
+					tmrPoll.Enabled = pollStatusButton.Checked;
 				}
 				else
 				{
 					// Unchecking on failure makes the caption below read Connect again and keeps
 					// the device commands disabled.
-					stateButtonTool.Checked = false;
+					clickedButton.Checked = false;
 				}
 			}
 			else
@@ -1682,15 +1682,15 @@ namespace MRC
 				cANResult = CAN_IF.Close();
 				CAN_IF = null;
 			}
-			if (stateButtonTool.Checked)
+			if (clickedButton.Checked)
 			{
-				stateButtonTool.SharedProps.Caption = (stateButtonTool2.SharedProps.Caption = "Disconnect");
+				clickedButton.SharedProps.Caption = (connectButton.SharedProps.Caption = "Disconnect");
 			}
 			else
 			{
-				stateButtonTool.SharedProps.Caption = (stateButtonTool2.SharedProps.Caption = "Connect");
+				clickedButton.SharedProps.Caption = (connectButton.SharedProps.Caption = "Connect");
 			}
-			initDeviceMenuItems(stateButtonTool.Checked);
+			initDeviceMenuItems(clickedButton.Checked);
 		}
 
 		private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
@@ -1707,55 +1707,55 @@ namespace MRC
 		/// </summary>
 		private void rbInitCard_Click(object sender)
 		{
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool = (Infragistics.Win.UltraWinToolbars.StateButtonTool)sender;
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool2 = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["PEAK"];
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool3 = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["RSLinx"];
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool4 = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["CANView Ethernet"];
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool5 = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["CANView USB"];
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool6 = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["BradComm"];
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool7 = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["Softing"];
+			Infragistics.Win.UltraWinToolbars.StateButtonTool clickedButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)sender;
+			Infragistics.Win.UltraWinToolbars.StateButtonTool peakButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["PEAK"];
+			Infragistics.Win.UltraWinToolbars.StateButtonTool rsLinxButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["RSLinx"];
+			Infragistics.Win.UltraWinToolbars.StateButtonTool ethernetButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["CANView Ethernet"];
+			Infragistics.Win.UltraWinToolbars.StateButtonTool usbButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["CANView USB"];
+			Infragistics.Win.UltraWinToolbars.StateButtonTool bradCommButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["BradComm"];
+			Infragistics.Win.UltraWinToolbars.StateButtonTool softingButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["Softing"];
 			ultraToolbarsManager1.EventManager.AllEventsEnabled = false;
-			stateButtonTool2.Checked = (stateButtonTool3.Checked = (stateButtonTool7.Checked = (stateButtonTool5.Checked = (stateButtonTool4.Checked = (stateButtonTool6.Checked = false)))));
-			stateButtonTool.Checked = true;
+			peakButton.Checked = (rsLinxButton.Checked = (softingButton.Checked = (usbButton.Checked = (ethernetButton.Checked = (bradCommButton.Checked = false)))));
+			clickedButton.Checked = true;
 			ultraToolbarsManager1.EventManager.AllEventsEnabled = true;
-			stateButtonTool.IsActiveTool = false;
-			Infragistics.Win.UltraWinToolbars.ComboBoxTool comboBoxTool = (Infragistics.Win.UltraWinToolbars.ComboBoxTool)ultraToolbarsManager1.Tools["Com Port"];
+			clickedButton.IsActiveTool = false;
+			Infragistics.Win.UltraWinToolbars.ComboBoxTool comPortCombo = (Infragistics.Win.UltraWinToolbars.ComboBoxTool)ultraToolbarsManager1.Tools["Com Port"];
 			// The COM port picker appears only for the serial-port adapter. IP address and console
 			// appear only for the network adapter.
-			if (stateButtonTool5.Checked)
+			if (usbButton.Checked)
 			{
-				comboBoxTool.SharedProps.Visible = true;
+				comPortCombo.SharedProps.Visible = true;
 			}
 			else
 			{
-				comboBoxTool.SharedProps.Visible = false;
+				comPortCombo.SharedProps.Visible = false;
 			}
-			Infragistics.Win.UltraWinToolbars.TextBoxTool textBoxTool = (Infragistics.Win.UltraWinToolbars.TextBoxTool)ultraToolbarsManager1.Tools["IP Address"];
-			if (stateButtonTool4.Checked)
+			Infragistics.Win.UltraWinToolbars.TextBoxTool ipAddressBox = (Infragistics.Win.UltraWinToolbars.TextBoxTool)ultraToolbarsManager1.Tools["IP Address"];
+			if (ethernetButton.Checked)
 			{
-				textBoxTool.SharedProps.Visible = true;
+				ipAddressBox.SharedProps.Visible = true;
 			}
 			else
 			{
-				textBoxTool.SharedProps.Visible = false;
+				ipAddressBox.SharedProps.Visible = false;
 			}
-			Infragistics.Win.UltraWinToolbars.StateButtonTool stateButtonTool8 = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["Telnet"];
-			if (stateButtonTool4.Checked)
+			Infragistics.Win.UltraWinToolbars.StateButtonTool telnetButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["Telnet"];
+			if (ethernetButton.Checked)
 			{
-				stateButtonTool8.SharedProps.Visible = true;
+				telnetButton.SharedProps.Visible = true;
 			}
 			else
 			{
-				stateButtonTool8.SharedProps.Visible = false;
+				telnetButton.SharedProps.Visible = false;
 			}
-			Infragistics.Win.UltraWinToolbars.ComboBoxTool comboBoxTool2 = (Infragistics.Win.UltraWinToolbars.ComboBoxTool)ultraToolbarsManager1.Tools["OPC Topic"];
-			Infragistics.Win.UltraWinToolbars.ComboBoxTool comboBoxTool3 = (Infragistics.Win.UltraWinToolbars.ComboBoxTool)ultraToolbarsManager1.Tools["MRC Tag"];
-			Infragistics.Win.UltraWinToolbars.TextBoxTool textBoxTool2 = (Infragistics.Win.UltraWinToolbars.TextBoxTool)ultraToolbarsManager1.Tools["Tag"];
-			Infragistics.Win.UltraWinToolbars.ComboBoxTool comboBoxTool4 = (Infragistics.Win.UltraWinToolbars.ComboBoxTool)ultraToolbarsManager1.Tools["Baudrate"];
+			Infragistics.Win.UltraWinToolbars.ComboBoxTool opcTopicCombo = (Infragistics.Win.UltraWinToolbars.ComboBoxTool)ultraToolbarsManager1.Tools["OPC Topic"];
+			Infragistics.Win.UltraWinToolbars.ComboBoxTool mrcTagCombo = (Infragistics.Win.UltraWinToolbars.ComboBoxTool)ultraToolbarsManager1.Tools["MRC Tag"];
+			Infragistics.Win.UltraWinToolbars.TextBoxTool tagBox = (Infragistics.Win.UltraWinToolbars.TextBoxTool)ultraToolbarsManager1.Tools["Tag"];
+			Infragistics.Win.UltraWinToolbars.ComboBoxTool baudrateCombo = (Infragistics.Win.UltraWinToolbars.ComboBoxTool)ultraToolbarsManager1.Tools["Baudrate"];
 			// The baud rate picker is hidden for every adapter choice.
-			comboBoxTool4.SharedProps.Visible = false;
+			baudrateCombo.SharedProps.Visible = false;
 			// The Options group is hidden when the first adapter is selected.
-			if (stateButtonTool2.Checked)
+			if (peakButton.Checked)
 			{
 				ultraToolbarsManager1.Ribbon.Tabs["Connection"].Groups["Options"].Visible = false;
 			}
@@ -1763,9 +1763,9 @@ namespace MRC
 			{
 				ultraToolbarsManager1.Ribbon.Tabs["Connection"].Groups["Options"].Visible = true;
 			}
-			comboBoxTool2.SharedProps.Visible = stateButtonTool3.Checked;
-			comboBoxTool3.SharedProps.Visible = stateButtonTool3.Checked;
-			textBoxTool2.SharedProps.Visible = stateButtonTool3.Checked;
+			opcTopicCombo.SharedProps.Visible = rsLinxButton.Checked;
+			mrcTagCombo.SharedProps.Visible = rsLinxButton.Checked;
+			tagBox.SharedProps.Visible = rsLinxButton.Checked;
 		}
 
 		private void UpdateStausBarText(string sNewText)
