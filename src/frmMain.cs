@@ -194,16 +194,16 @@ namespace MRC
 		{
 			if (MyMsg.Source > 0 && MyMsg.Source < 97)
 			{
-				CANNode cANNode = _can[MyMsg.Source];
+				CANNode canNode = _can[MyMsg.Source];
 				ExtendedNode nodeMask = new ExtendedNode(MyMsg.Source);
 				// Any frame from a node that is marked inactive revives it, and the status view is
 				// told only on that transition, not on every frame.
-				if (!cANNode.Active)
+				if (!canNode.Active)
 				{
-					cANNode.Active = true;
+					canNode.Active = true;
 					if (_UpdateNodeStatus != null)
 					{
-						_UpdateNodeStatus(cANNode);
+						_UpdateNodeStatus(canNode);
 					}
 				}
 				// Commands 129, 130 and 131 push values the node sends on its own, for parameters
@@ -215,10 +215,10 @@ namespace MRC
 					uint value = ConvertValue.ToUint32(MyMsg, 2, MyMsg.Len - 2);
 					ParameterInfo parameterDefinition = _ParamInfo_ecc[parameterNumber];
 					byte index = MyMsg.Data[1];
-					cANNode.Parameter[parameterNumber].Index[index].Value = value;
+					canNode.Parameter[parameterNumber].Index[index].Value = value;
 					if (_UpdateNodeStatus != null)
 					{
-						_UpdateNodeStatus(cANNode);
+						_UpdateNodeStatus(canNode);
 					}
 					if (_NewParameterHandler != null)
 					{
@@ -231,14 +231,14 @@ namespace MRC
 					uint value2 = ConvertValue.ToUint32(MyMsg, 2, MyMsg.Len - 2);
 					ParameterInfo parameterDefinition2 = _ParamInfo_ecc[parameterNumber2];
 					byte index2 = MyMsg.Data[1];
-					cANNode.Parameter[parameterNumber2].Index[index2].Value = value2;
+					canNode.Parameter[parameterNumber2].Index[index2].Value = value2;
 					if (_NewParameterHandler != null)
 					{
 						_NewParameterHandler(MyMsg.Source, parameterNumber2, index2, value2);
 					}
 					if (_UpdateNodeStatus != null)
 					{
-						_UpdateNodeStatus(cANNode);
+						_UpdateNodeStatus(canNode);
 					}
 				}
 				else if (MyMsg.Command == MSG.msgPLCZoneStatusType)
@@ -247,7 +247,7 @@ namespace MRC
 					uint value3 = ConvertValue.ToUint32(MyMsg, 2, MyMsg.Len - 2);
 					ParameterInfo parameterDefinition3 = _ParamInfo_ecc[parameterNumber3];
 					byte index3 = MyMsg.Data[1];
-					cANNode.Parameter[parameterNumber3].Index[index3].Value = value3;
+					canNode.Parameter[parameterNumber3].Index[index3].Value = value3;
 					if (_NewParameterHandler != null)
 					{
 						_NewParameterHandler(MyMsg.Source, parameterNumber3, index3, value3);
@@ -264,24 +264,24 @@ namespace MRC
 						ParameterInfo parameterDefinition4 = _ParamInfo_ecc[parameterNumber4];
 						byte index4 = MyMsg.Data[2];
 						uint num = ConvertValue.ToUint32(MyMsg, 3, MyMsg.Len - 3);
-						cANNode.Parameter[parameterNumber4].Index[index4].Value = num;
+						canNode.Parameter[parameterNumber4].Index[index4].Value = num;
 						// Parameter 122 gates 124 and 123. If bit 0x2000000 is clear, the cached
 						// 124 value for that index is forced to 0; if bit 0x4000000 is clear, 123
 						// is forced to 0. Listeners are told only when the cached value actually
 						// changes.
 						if (parameterNumber4 == PARAM.ZoneStatus)
 						{
-							if ((num & 0x2000000u) == 0 && cANNode.Parameter[PARAM.ZoneFaults].Index[index4].Value != 0)
+							if ((num & 0x2000000u) == 0 && canNode.Parameter[PARAM.ZoneFaults].Index[index4].Value != 0)
 							{
-								cANNode.Parameter[PARAM.ZoneFaults].Index[index4].Value = 0u;
+								canNode.Parameter[PARAM.ZoneFaults].Index[index4].Value = 0u;
 								if (_NewParameterHandler != null)
 								{
 									_NewParameterHandler(MyMsg.Source, PARAM.ZoneFaults, index4, 0u);
 								}
 							}
-							if ((num & 0x4000000u) == 0 && cANNode.Parameter[PARAM.ZoneWarning].Index[index4].Value != 0)
+							if ((num & 0x4000000u) == 0 && canNode.Parameter[PARAM.ZoneWarning].Index[index4].Value != 0)
 							{
-								cANNode.Parameter[PARAM.ZoneWarning].Index[index4].Value = 0u;
+								canNode.Parameter[PARAM.ZoneWarning].Index[index4].Value = 0u;
 								if (_NewParameterHandler != null)
 								{
 									_NewParameterHandler(MyMsg.Source, PARAM.ZoneWarning, index4, 0u);
@@ -292,10 +292,10 @@ namespace MRC
 						// node status view.
 						if (parameterNumber4 == PARAM.ZoneStatus || parameterNumber4 == PARAM.ZoneFaults || parameterNumber4 == PARAM.ZoneWarning)
 						{
-							cANNode.LastUpdateTime = DateTime.Now;
+							canNode.LastUpdateTime = DateTime.Now;
 							if (_UpdateNodeStatus != null)
 							{
-								_UpdateNodeStatus(cANNode);
+								_UpdateNodeStatus(canNode);
 							}
 						}
 						if (_NewParameterHandler != null)
@@ -1098,30 +1098,30 @@ namespace MRC
 		/// </summary>
 		private CANResult SendGlobalMsg(byte Command)
 		{
-			CANMessage cANMessage = new CANMessage();
-			cANMessage.ID = MSG.msgGlobalCmdReq;
-			cANMessage.Len = 3;
-			cANMessage.MsgType = MsgTypes.MSGTYPE_STANDARD;
-			cANMessage.Data[0] = CAN_SeqNo;
-			cANMessage.Data[1] = Command;
-			cANMessage.Data[2] = 0;
-			CANResult cANResult2;
+			CANMessage canMessage = new CANMessage();
+			canMessage.ID = MSG.msgGlobalCmdReq;
+			canMessage.Len = 3;
+			canMessage.MsgType = MsgTypes.MSGTYPE_STANDARD;
+			canMessage.Data[0] = CAN_SeqNo;
+			canMessage.Data[1] = Command;
+			canMessage.Data[2] = 0;
+			CANResult canResult2;
 			if (CAN_IF != null)
 			{
-				CANResult cANResult = CAN_IF.Write(cANMessage);
-				if (cANResult == CANResult.CAN_OK)
+				CANResult canResult = CAN_IF.Write(canMessage);
+				if (canResult == CANResult.CAN_OK)
 				{
 					// A written frame is fed back through ProcessMessage, so message viewers also
 					// show outgoing traffic.
-					ProcessMessage(cANMessage);
+					ProcessMessage(canMessage);
 				}
-				cANResult2 = cANResult;
+				canResult2 = canResult;
 			}
 			else
 			{
-				cANResult2 = CANResult.CAN_ERRMASK;
+				canResult2 = CANResult.CAN_ERRMASK;
 			}
-			return cANResult2;
+			return canResult2;
 		}
 
 		public byte ReadParameter(ExtendedNode nodeMask, int Parameter, int Index)
@@ -1141,23 +1141,23 @@ namespace MRC
 			{
 				if (nodeMask.GetCount(i) > 0)
 				{
-					CANMessage cANMessage = new CANMessage();
-					cANMessage.ID = nodeMask.GetMask(i);
-					cANMessage.Len = 4;
-					cANMessage.MsgType = MsgTypes.MSGTYPE_EXTENDED;
-					cANMessage.Data[0] = CAN_SeqNo;
-					cANMessage.Data[1] = 80;
-					cANMessage.Data[2] = (byte)Parameter;
-					cANMessage.Data[3] = (byte)Index;
-					cANMessage.Update();
+					CANMessage canMessage = new CANMessage();
+					canMessage.ID = nodeMask.GetMask(i);
+					canMessage.Len = 4;
+					canMessage.MsgType = MsgTypes.MSGTYPE_EXTENDED;
+					canMessage.Data[0] = CAN_SeqNo;
+					canMessage.Data[1] = 80;
+					canMessage.Data[2] = (byte)Parameter;
+					canMessage.Data[3] = (byte)Index;
+					canMessage.Update();
 					if (CAN_IF != null)
 					{
-						if (CAN_IF.Write(cANMessage) == CANResult.CAN_OK)
+						if (CAN_IF.Write(canMessage) == CANResult.CAN_OK)
 						{
-							ProcessMessage(cANMessage);
+							ProcessMessage(canMessage);
 						}
 					}
-					_MsgAckBuffer.Add(cANMessage, nodeMask.Node, retries, interval);
+					_MsgAckBuffer.Add(canMessage, nodeMask.Node, retries, interval);
 				}
 			}
 			return (byte)_MsgAckBuffer.Count;
@@ -1175,7 +1175,7 @@ namespace MRC
 			CANMessage Msg = default(CANMessage);
 			try
 			{
-				CANResult cANResult = CANResult.CAN_OK;
+				CANResult canResult = CANResult.CAN_OK;
 				// Keeps the peak number of frames seen in any one-second window in msgMaxCount.
 				TimeSpan timeSpan = DateTime.Now - startCountTime;
 				if (timeSpan >= TimeSpan.FromSeconds(1.0))
@@ -1193,15 +1193,15 @@ namespace MRC
 					{
 						try
 						{
-							cANResult = CAN_IF.Read(out Msg);
+							canResult = CAN_IF.Read(out Msg);
 						}
 						catch (Exception ex)
 						{
-							cANResult = CANResult.CAN_ERRMASK;
+							canResult = CANResult.CAN_ERRMASK;
 							Msg = new CANMessage();
 							Trace.WriteLine(DateTime.Now.ToLongTimeString() + " : ReadBuffer(CANInit.Read) Error: " + ex.Message);
 						}
-						if (cANResult == CANResult.CAN_OK)
+						if (canResult == CANResult.CAN_OK)
 						{
 							msgCount++;
 							try
@@ -1220,7 +1220,7 @@ namespace MRC
 								result = true;
 							}
 						}
-						if (Convert.ToBoolean(cANResult & CANResult.CAN_ERR_QRCVEMPTY))
+						if (Convert.ToBoolean(canResult & CANResult.CAN_ERR_QRCVEMPTY))
 						{
 							break;
 						}
@@ -1254,21 +1254,21 @@ namespace MRC
 
 		private CANResult WriteMessage(CANMessage NewMsg)
 		{
-			CANResult cANResult2;
+			CANResult canResult2;
 			if (CAN_IF != null)
 			{
-				CANResult cANResult = CAN_IF.Write(NewMsg);
-				if (cANResult == CANResult.CAN_OK)
+				CANResult canResult = CAN_IF.Write(NewMsg);
+				if (canResult == CANResult.CAN_OK)
 				{
 					ProcessMessage(NewMsg);
 				}
-				cANResult2 = cANResult;
+				canResult2 = canResult;
 			}
 			else
 			{
-				cANResult2 = CANResult.CAN_ERRMASK;
+				canResult2 = CANResult.CAN_ERRMASK;
 			}
-			return cANResult2;
+			return canResult2;
 		}
 
 		/// <summary>
@@ -1283,8 +1283,8 @@ namespace MRC
 			{
 				if (nodeMask.GetCount(i) > 0)
 				{
-					CANMessage cANMessage = new CANMessage();
-					cANMessage.ID = nodeMask.GetMask(i);
+					CANMessage canMessage = new CANMessage();
+					canMessage.ID = nodeMask.GetMask(i);
 					uint num = value;
 					// The payload width depends on the parameter number. Below 80 it is one byte,
 					// 80 to 115 is two bytes, and 116 and up is four bytes, all most significant
@@ -1293,32 +1293,32 @@ namespace MRC
 					// Parameter 120 with 0x01020304 gives Data[4..7] = 01 02 03 04.
 					if (Parameter < 80)
 					{
-						cANMessage.Len = 5;
-						cANMessage.Data[4] = (byte)num;
+						canMessage.Len = 5;
+						canMessage.Data[4] = (byte)num;
 					}
 					else if (Parameter < 116)
 					{
-						cANMessage.Len = 6;
-						cANMessage.Data[4] = (byte)(num / 256);
-						cANMessage.Data[5] = (byte)(num & 0xFF);
+						canMessage.Len = 6;
+						canMessage.Data[4] = (byte)(num / 256);
+						canMessage.Data[5] = (byte)(num & 0xFF);
 					}
 					else
 					{
-						cANMessage.Len = 8;
-						cANMessage.Data[7] = (byte)(num & 0xFF);
+						canMessage.Len = 8;
+						canMessage.Data[7] = (byte)(num & 0xFF);
 						num /= 256;
-						cANMessage.Data[6] = (byte)(num & 0xFF);
+						canMessage.Data[6] = (byte)(num & 0xFF);
 						num /= 256;
-						cANMessage.Data[5] = (byte)(num & 0xFF);
+						canMessage.Data[5] = (byte)(num & 0xFF);
 						num /= 256;
-						cANMessage.Data[4] = (byte)(num & 0xFF);
+						canMessage.Data[4] = (byte)(num & 0xFF);
 					}
-					cANMessage.MsgType = MsgTypes.MSGTYPE_EXTENDED;
-					cANMessage.Data[0] = CAN_SeqNo;
-					cANMessage.Data[1] = 16;
-					cANMessage.Data[2] = (byte)Parameter;
-					cANMessage.Data[3] = (byte)Index;
-					cANMessage.Update();
+					canMessage.MsgType = MsgTypes.MSGTYPE_EXTENDED;
+					canMessage.Data[0] = CAN_SeqNo;
+					canMessage.Data[1] = 16;
+					canMessage.Data[2] = (byte)Parameter;
+					canMessage.Data[3] = (byte)Index;
+					canMessage.Update();
 					result = true;
 					// Parameters whose definition is not writable are silently skipped.
 					if (_ParamInfo_ecc[Parameter].Write)
@@ -1329,8 +1329,8 @@ namespace MRC
 							// changes only when the ack arrives (see MessageSent). The ack entry
 							// is keyed to the lowest node of the group and retried 5 times at 1000
 							// ms.
-							WriteMessage(cANMessage);
-							_MsgAckBuffer.Add(cANMessage, nodeMask.LowestNode[i], 5, 1000, value);
+							WriteMessage(canMessage);
+							_MsgAckBuffer.Add(canMessage, nodeMask.LowestNode[i], 5, 1000, value);
 						}
 						else
 						{
@@ -1384,12 +1384,12 @@ namespace MRC
 		/// </summary>
 		private void pAckMessage(CANMessage Msg)
 		{
-			CANMessage cANMessage = new CANMessage();
-			cANMessage.ID = Msg.Source | 0x700u;
-			cANMessage.Len = 1;
-			cANMessage.MsgType = MsgTypes.MSGTYPE_STANDARD;
-			cANMessage.Data[0] = Msg.Data[0];
-			CAN_IF.Write(cANMessage);
+			CANMessage canMessage = new CANMessage();
+			canMessage.ID = Msg.Source | 0x700u;
+			canMessage.Len = 1;
+			canMessage.MsgType = MsgTypes.MSGTYPE_STANDARD;
+			canMessage.Data[0] = Msg.Data[0];
+			CAN_IF.Write(canMessage);
 		}
 
 		private void SaveParameters()
@@ -1477,15 +1477,15 @@ namespace MRC
 				{
 					if (_LastCommandMask.GetCount(i) > 0 && CAN_IF != null)
 					{
-						CANMessage cANMessage = new CANMessage();
-						cANMessage.ID = _LastCommandMask.GetMask(i);
-						cANMessage.Len = 4;
-						cANMessage.MsgType = MsgTypes.MSGTYPE_EXTENDED;
-						cANMessage.Data[0] = CAN_SeqNo;
-						cANMessage.Data[1] = 0;
-						cANMessage.Data[2] = 206;
-						cANMessage.Data[3] = 204;
-						CAN_IF.Write(cANMessage);
+						CANMessage canMessage = new CANMessage();
+						canMessage.ID = _LastCommandMask.GetMask(i);
+						canMessage.Len = 4;
+						canMessage.MsgType = MsgTypes.MSGTYPE_EXTENDED;
+						canMessage.Data[0] = CAN_SeqNo;
+						canMessage.Data[1] = 0;
+						canMessage.Data[2] = 206;
+						canMessage.Data[3] = 204;
+						CAN_IF.Write(canMessage);
 					}
 				}
 			}
@@ -1526,15 +1526,15 @@ namespace MRC
 		{
 			if (CAN_IF != null)
 			{
-				CANMessage cANMessage = new CANMessage();
-				cANMessage.ID = CANID;
-				cANMessage.Len = 4;
-				cANMessage.MsgType = MsgTypes.MSGTYPE_EXTENDED;
-				cANMessage.Data[0] = CAN_SeqNo;
-				cANMessage.Data[1] = 0;
-				cANMessage.Data[2] = 222;
-				cANMessage.Data[3] = 204;
-				CAN_IF.Write(cANMessage);
+				CANMessage canMessage = new CANMessage();
+				canMessage.ID = CANID;
+				canMessage.Len = 4;
+				canMessage.MsgType = MsgTypes.MSGTYPE_EXTENDED;
+				canMessage.Data[0] = CAN_SeqNo;
+				canMessage.Data[1] = 0;
+				canMessage.Data[2] = 222;
+				canMessage.Data[3] = 204;
+				CAN_IF.Write(canMessage);
 			}
 		}
 
@@ -1601,7 +1601,7 @@ namespace MRC
 
 		private void btnInit_Click(object sender)
 		{
-			CANResult cANResult = CANResult.CAN_OK;
+			CANResult canResult = CANResult.CAN_OK;
 			Infragistics.Win.UltraWinToolbars.StateButtonTool clickedButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)sender;
 			Infragistics.Win.UltraWinToolbars.StateButtonTool connectButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["Connect"];
 			Infragistics.Win.UltraWinToolbars.StateButtonTool peakButton = (Infragistics.Win.UltraWinToolbars.StateButtonTool)ultraToolbarsManager1.Tools["PEAK"];
@@ -1623,44 +1623,44 @@ namespace MRC
 					CAN_IF = new PCANInterface();
 					// The selected adapter button decides which interface is created. Only one is
 					// expected to be checked; rbInitCard_Click maintains that.
-					cANResult = CAN_IF.Init("USB", pGetBaudrate());
+					canResult = CAN_IF.Init("USB", pGetBaudrate());
 					Properties.Settings.Default.LastInterfaceUsed = "PCAN";
-					Trace.WriteLine(DateTime.Now.ToLongTimeString() + " : PCAN interface initalized (" + cANResult.ToString() + ")");
+					Trace.WriteLine(DateTime.Now.ToLongTimeString() + " : PCAN interface initalized (" + canResult.ToString() + ")");
 				}
 				else if (ethernetButton.Checked)
 				{
 					try
 					{
 						CAN_IF = new CANViewEthernet();
-						cANResult = CAN_IF.Init(ipAddressBox.Text, pGetBaudrate());
+						canResult = CAN_IF.Init(ipAddressBox.Text, pGetBaudrate());
 						Properties.Settings.Default.LastInterfaceUsed = "CANViewEthernet";
 						Properties.Settings.Default.GatewayIP = ipAddressBox.Text;
-						Trace.WriteLine(DateTime.Now.ToLongTimeString() + " : CANView Ethernet interface initalized (" + cANResult.ToString() + "):" + ipAddressBox.Text);
+						Trace.WriteLine(DateTime.Now.ToLongTimeString() + " : CANView Ethernet interface initalized (" + canResult.ToString() + "):" + ipAddressBox.Text);
 					}
 					catch (Exception ex)
 					{
-						cANResult = CANResult.CAN_ERRMASK;
+						canResult = CANResult.CAN_ERRMASK;
 						Trace.WriteLine(DateTime.Now.ToLongTimeString() + " : CANView Ethernet Error initalized (" + ex.Message + "):" + ipAddressBox.Text);
 					}
 				}
 				else if (bradCommButton.Checked)
 				{
 					// This adapter choice always reports failure, and CAN_IF is left as it was.
-					cANResult = CANResult.CAN_ERRMASK;
+					canResult = CANResult.CAN_ERRMASK;
 					Trace.WriteLine(DateTime.Now.ToLongTimeString() + " : BradComm Not Supported");
 				}
 				else
 				{
 					CAN_IF = new CANViewUSB();
-					cANResult = CAN_IF.Init(comPortCombo.Text, pGetBaudrate());
+					canResult = CAN_IF.Init(comPortCombo.Text, pGetBaudrate());
 					Properties.Settings.Default.LastInterfaceUsed = "CANViewUSB";
 					Properties.Settings.Default.CanViewComPort = comPortCombo.Text;
-					Trace.WriteLine(DateTime.Now.ToLongTimeString() + " : CANView USB interface initalized (" + cANResult.ToString() + "):" + comPortCombo.Text);
+					Trace.WriteLine(DateTime.Now.ToLongTimeString() + " : CANView USB interface initalized (" + canResult.ToString() + "):" + comPortCombo.Text);
 				}
 				// Settings are saved even when init failed, so the last chosen adapter, IP and
 				// port persist.
 				Properties.Settings.Default.Save();
-				if (cANResult == CANResult.CAN_OK)
+				if (canResult == CANResult.CAN_OK)
 				{
 					// The read timer (25 ms) drains the adapter. Polling starts only if the Poll
 					// Status button is checked.
@@ -1679,7 +1679,7 @@ namespace MRC
 			{
 				tmrRead.Enabled = false;
 				tmrPoll.Enabled = false;
-				cANResult = CAN_IF.Close();
+				canResult = CAN_IF.Close();
 				CAN_IF = null;
 			}
 			if (clickedButton.Checked)
@@ -1784,15 +1784,15 @@ namespace MRC
 				{
 					if (frmNodeSelector.NodeMask.GetCount(i) > 0)
 					{
-						CANMessage cANMessage = new CANMessage();
-						cANMessage.ID = _LastCommandMask.GetMask(i);
-						cANMessage.Len = 4;
-						cANMessage.MsgType = MsgTypes.MSGTYPE_EXTENDED;
-						cANMessage.Data[0] = CAN_SeqNo;
-						cANMessage.Data[1] = 0;
-						cANMessage.Data[2] = 238;
-						cANMessage.Data[3] = 204;
-						CAN_IF.Write(cANMessage);
+						CANMessage canMessage = new CANMessage();
+						canMessage.ID = _LastCommandMask.GetMask(i);
+						canMessage.Len = 4;
+						canMessage.MsgType = MsgTypes.MSGTYPE_EXTENDED;
+						canMessage.Data[0] = CAN_SeqNo;
+						canMessage.Data[1] = 0;
+						canMessage.Data[2] = 238;
+						canMessage.Data[3] = 204;
+						CAN_IF.Write(canMessage);
 					}
 				}
 			}
@@ -1809,15 +1809,15 @@ namespace MRC
 				{
 					if (frmNodeSelector.NodeMask.GetCount(i) > 0)
 					{
-						CANMessage cANMessage = new CANMessage();
-						cANMessage.ID = _LastCommandMask.GetMask(i);
-						cANMessage.Len = 4;
-						cANMessage.MsgType = MsgTypes.MSGTYPE_EXTENDED;
-						cANMessage.Data[0] = CAN_SeqNo;
-						cANMessage.Data[1] = 0;
-						cANMessage.Data[2] = 254;
-						cANMessage.Data[3] = 204;
-						CAN_IF.Write(cANMessage);
+						CANMessage canMessage = new CANMessage();
+						canMessage.ID = _LastCommandMask.GetMask(i);
+						canMessage.Len = 4;
+						canMessage.MsgType = MsgTypes.MSGTYPE_EXTENDED;
+						canMessage.Data[0] = CAN_SeqNo;
+						canMessage.Data[1] = 0;
+						canMessage.Data[2] = 254;
+						canMessage.Data[3] = 204;
+						CAN_IF.Write(canMessage);
 					}
 				}
 			}
