@@ -39,12 +39,12 @@ namespace MRC
             _currentNode = 1;
             int reads = 0;
             int misses = 0;
-            ExtendedNode mode = new ExtendedNode();
+            ExtendedNode nodeMask = new ExtendedNode();
             DateTime tstart = DateTime.Now ;
             // Nodes 1..96 are scanned in order, four pages of 24.
             for (byte i = 1; i < 97; i++)
             {
-                mode.Node = i;
+                nodeMask.Node = i;
                 reads = 0;
                 // Waits until the previous node has no pending acknowledgements before moving on.
                 WaitForCurrentNode(false);
@@ -67,7 +67,7 @@ namespace MRC
                 };
                 if (_cancelNode != _currentNode)
                 {
-                    ReadParameter(mode, PARAM.ZoneStatus, 1);
+                    ReadParameter(nodeMask, PARAM.ZoneStatus, 1);
                     tstart = DateTime.Now;
                     reads++;
                 }
