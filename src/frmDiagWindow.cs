@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using MRC.CAN;
+using MRC.ECC;
 
 namespace MRC
 {
@@ -13,9 +14,9 @@ namespace MRC
     public class frmDiagWindow : Form
     {
         private const int DIAGNOSTIC_STATUS_PARAMETER = 121;
-        private const int ZONE_STATUS_PARAMETER = 122;
-        private const int ZONE_WARNING_PARAMETER = 123;
-        private const int ZONE_FAULT_PARAMETER = 124;
+        private const int ZONE_STATUS_PARAMETER = PARAM.ZoneStatus;
+        private const int ZONE_WARNING_PARAMETER = PARAM.ZoneWarning;
+        private const int ZONE_FAULT_PARAMETER = PARAM.ZoneFaults;
         private const int A2D_CURRENT_PARAMETER = 34;
         private const int A2D_VOLTAGE_PARAMETER = 35;
 
@@ -186,7 +187,7 @@ namespace MRC
             return l;
         }
 
-        private void frmEDMStatus_Load(object sender, EventArgs e)
+        private void frmDiagWindow_Load(object sender, EventArgs e)
         {
             ugStatus.DisplayLayout.Bands[0].Columns["Type"].Hidden = false;
             for (byte parm = ZONE_STATUS_PARAMETER; parm <= ZONE_FAULT_PARAMETER; parm++)
@@ -942,7 +943,7 @@ namespace MRC
             this.Controls.Add(this.chkPoll);
             this.Name = "frmDiagWindow";
             this.Text = "Board Diagnostic Window";
-            this.Load += new System.EventHandler(this.frmEDMStatus_Load);
+            this.Load += new System.EventHandler(this.frmDiagWindow_Load);
             this.grpECCAnalog.ResumeLayout(false);
             this.grpECCAnalog.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.ugStatus)).EndInit();
