@@ -227,14 +227,14 @@ namespace MRC
 				}
 				else if (MyMsg.Command == MSG.msgPLCWarningType)
 				{
-					byte parameterNumber2 = PARAM.ZoneWarning;
-					uint value2 = ConvertValue.ToUint32(MyMsg, 2, MyMsg.Len - 2);
-					ParameterInfo parameterDefinition2 = _ParamInfo_ecc[parameterNumber2];
-					byte index2 = MyMsg.Data[1];
-					canNode.Parameter[parameterNumber2].Index[index2].Value = value2;
+					byte parameterNumber = PARAM.ZoneWarning;
+					uint value = ConvertValue.ToUint32(MyMsg, 2, MyMsg.Len - 2);
+					ParameterInfo parameterDefinition = _ParamInfo_ecc[parameterNumber];
+					byte index = MyMsg.Data[1];
+					canNode.Parameter[parameterNumber].Index[index].Value = value;
 					if (_NewParameterHandler != null)
 					{
-						_NewParameterHandler(MyMsg.Source, parameterNumber2, index2, value2);
+						_NewParameterHandler(MyMsg.Source, parameterNumber, index, value);
 					}
 					if (_UpdateNodeStatus != null)
 					{
@@ -243,14 +243,14 @@ namespace MRC
 				}
 				else if (MyMsg.Command == MSG.msgPLCZoneStatusType)
 				{
-					byte parameterNumber3 = PARAM.ZoneStatus;
-					uint value3 = ConvertValue.ToUint32(MyMsg, 2, MyMsg.Len - 2);
-					ParameterInfo parameterDefinition3 = _ParamInfo_ecc[parameterNumber3];
-					byte index3 = MyMsg.Data[1];
-					canNode.Parameter[parameterNumber3].Index[index3].Value = value3;
+					byte parameterNumber = PARAM.ZoneStatus;
+					uint value = ConvertValue.ToUint32(MyMsg, 2, MyMsg.Len - 2);
+					ParameterInfo parameterDefinition = _ParamInfo_ecc[parameterNumber];
+					byte index = MyMsg.Data[1];
+					canNode.Parameter[parameterNumber].Index[index].Value = value;
 					if (_NewParameterHandler != null)
 					{
-						_NewParameterHandler(MyMsg.Source, parameterNumber3, index3, value3);
+						_NewParameterHandler(MyMsg.Source, parameterNumber, index, value);
 					}
 				}
 				else if (MyMsg.Command == 144 || MyMsg.Command == 145)
@@ -260,37 +260,37 @@ namespace MRC
 					{
 						// Reply layout: Data[1] is the parameter, Data[2] the index, and the value
 						// runs from byte 3 to the end (Len - 3 bytes).
-						byte parameterNumber4 = MyMsg.Data[1];
-						ParameterInfo parameterDefinition4 = _ParamInfo_ecc[parameterNumber4];
-						byte index4 = MyMsg.Data[2];
-						uint num = ConvertValue.ToUint32(MyMsg, 3, MyMsg.Len - 3);
-						canNode.Parameter[parameterNumber4].Index[index4].Value = num;
+						byte parameterNumber = MyMsg.Data[1];
+						ParameterInfo parameterDefinition = _ParamInfo_ecc[parameterNumber];
+						byte index = MyMsg.Data[2];
+						uint value = ConvertValue.ToUint32(MyMsg, 3, MyMsg.Len - 3);
+						canNode.Parameter[parameterNumber].Index[index].Value = value;
 						// Parameter 122 gates 124 and 123. If bit 0x2000000 is clear, the cached
 						// 124 value for that index is forced to 0; if bit 0x4000000 is clear, 123
 						// is forced to 0. Listeners are told only when the cached value actually
 						// changes.
-						if (parameterNumber4 == PARAM.ZoneStatus)
+						if (parameterNumber == PARAM.ZoneStatus)
 						{
-							if ((num & 0x2000000u) == 0 && canNode.Parameter[PARAM.ZoneFaults].Index[index4].Value != 0)
+							if ((value & 0x2000000u) == 0 && canNode.Parameter[PARAM.ZoneFaults].Index[index].Value != 0)
 							{
-								canNode.Parameter[PARAM.ZoneFaults].Index[index4].Value = 0u;
+								canNode.Parameter[PARAM.ZoneFaults].Index[index].Value = 0u;
 								if (_NewParameterHandler != null)
 								{
-									_NewParameterHandler(MyMsg.Source, PARAM.ZoneFaults, index4, 0u);
+									_NewParameterHandler(MyMsg.Source, PARAM.ZoneFaults, index, 0u);
 								}
 							}
-							if ((num & 0x4000000u) == 0 && canNode.Parameter[PARAM.ZoneWarning].Index[index4].Value != 0)
+							if ((value & 0x4000000u) == 0 && canNode.Parameter[PARAM.ZoneWarning].Index[index].Value != 0)
 							{
-								canNode.Parameter[PARAM.ZoneWarning].Index[index4].Value = 0u;
+								canNode.Parameter[PARAM.ZoneWarning].Index[index].Value = 0u;
 								if (_NewParameterHandler != null)
 								{
-									_NewParameterHandler(MyMsg.Source, PARAM.ZoneWarning, index4, 0u);
+									_NewParameterHandler(MyMsg.Source, PARAM.ZoneWarning, index, 0u);
 								}
 							}
 						}
 						// Only these three status parameters stamp LastUpdateTime and refresh the
 						// node status view.
-						if (parameterNumber4 == PARAM.ZoneStatus || parameterNumber4 == PARAM.ZoneFaults || parameterNumber4 == PARAM.ZoneWarning)
+						if (parameterNumber == PARAM.ZoneStatus || parameterNumber == PARAM.ZoneFaults || parameterNumber == PARAM.ZoneWarning)
 						{
 							canNode.LastUpdateTime = DateTime.Now;
 							if (_UpdateNodeStatus != null)
@@ -300,7 +300,7 @@ namespace MRC
 						}
 						if (_NewParameterHandler != null)
 						{
-							_NewParameterHandler(MyMsg.Source, parameterNumber4, index4, num);
+							_NewParameterHandler(MyMsg.Source, parameterNumber, index, value);
 						}
 					}
 				}
