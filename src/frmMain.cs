@@ -1105,7 +1105,7 @@ namespace MRC
 			canMessage.Data[0] = CAN_SeqNo;
 			canMessage.Data[1] = Command;
 			canMessage.Data[2] = 0;
-			CANResult canResult2;
+			CANResult result;
 			if (CAN_IF != null)
 			{
 				CANResult canResult = CAN_IF.Write(canMessage);
@@ -1115,13 +1115,13 @@ namespace MRC
 					// show outgoing traffic.
 					ProcessMessage(canMessage);
 				}
-				canResult2 = canResult;
+				result = canResult;
 			}
 			else
 			{
-				canResult2 = CANResult.CAN_ERRMASK;
+				result = CANResult.CAN_ERRMASK;
 			}
-			return canResult2;
+			return result;
 		}
 
 		public byte ReadParameter(ExtendedNode nodeMask, int Parameter, int Index)
@@ -1254,7 +1254,7 @@ namespace MRC
 
 		private CANResult WriteMessage(CANMessage NewMsg)
 		{
-			CANResult canResult2;
+			CANResult result;
 			if (CAN_IF != null)
 			{
 				CANResult canResult = CAN_IF.Write(NewMsg);
@@ -1262,13 +1262,13 @@ namespace MRC
 				{
 					ProcessMessage(NewMsg);
 				}
-				canResult2 = canResult;
+				result = canResult;
 			}
 			else
 			{
-				canResult2 = CANResult.CAN_ERRMASK;
+				result = CANResult.CAN_ERRMASK;
 			}
-			return canResult2;
+			return result;
 		}
 
 		/// <summary>
