@@ -608,10 +608,10 @@ namespace MRC
 			refreshButton.ToolClick += frmNodeStatus.ResetNodeStatus;
 			frmNodeStatus.FormClosed += NodeWindowsClosed;
 			frmNodeStatus.TopLevel = false;
-			Control[] array = new Control[1] { frmNodeStatus };
-			ultraDockManager1.DockControls(array, Infragistics.Win.UltraWinDock.DockedLocation.DockedLeft, Infragistics.Win.UltraWinDock.ChildPaneStyle.HorizontalSplit);
+			Control[] dockedControls = new Control[1] { frmNodeStatus };
+			ultraDockManager1.DockControls(dockedControls, Infragistics.Win.UltraWinDock.DockedLocation.DockedLeft, Infragistics.Win.UltraWinDock.ChildPaneStyle.HorizontalSplit);
 			frmNodeStatus.Show();
-			Infragistics.Win.UltraWinDock.DockableControlPane dockableControlPane = ultraDockManager1.PaneFromControl(array[0]);
+			Infragistics.Win.UltraWinDock.DockableControlPane dockableControlPane = ultraDockManager1.PaneFromControl(dockedControls[0]);
 			dockableControlPane.DockAreaPane.Size = new Size(frmNodeStatus.ButtonWidth, 400);
 			dockableControlPane.Settings.AllowClose = Infragistics.Win.DefaultableBoolean.False;
 			dockableControlPane.Settings.AllowDockTop = Infragistics.Win.DefaultableBoolean.False;
@@ -820,17 +820,17 @@ namespace MRC
 			Trace.Listeners.Add(new TextWriterTraceListener(objWriter));
 			Trace.AutoFlush = true;
 			Trace.WriteLine(DateTime.Now.ToLongTimeString() + " : MRC.exe Started");
-			string text = Application.ExecutablePath;
-			text = text.Remove(text.LastIndexOf('\\') + 1);
+			string exeFolder = Application.ExecutablePath;
+			exeFolder = exeFolder.Remove(exeFolder.LastIndexOf('\\') + 1);
 			// The adapter DLL that matches the OS bitness is copied over the fixed name before any
 			// connection, so the adapter code can load one name on both platforms.
 			if (Environment.Is64BitOperatingSystem)
 			{
-				System.IO.File.Copy(text + "Pcan_usb64.dll", text + "Pcan_usb.dll", overwrite: true);
+				System.IO.File.Copy(exeFolder + "Pcan_usb64.dll", exeFolder + "Pcan_usb.dll", overwrite: true);
 			}
 			else
 			{
-				System.IO.File.Copy(text + "Pcan_usb32.dll", text + "Pcan_usb.dll", overwrite: true);
+				System.IO.File.Copy(exeFolder + "Pcan_usb32.dll", exeFolder + "Pcan_usb.dll", overwrite: true);
 			}
 			// Parameter definitions must load before ResetUIProfile, because the manufacturing
 			// profile opens a window that takes _ParamInfo_ecc.
@@ -933,10 +933,10 @@ namespace MRC
 			xmlDocument.XmlResolver = null;
 			xmlDocument.Load(GetParameterFileName());
 			XmlNode xmlNode = xmlDocument.GetElementsByTagName("ECC").Item(0);
-			int num = 1;
+			int gridRow = 1;
 			foreach (XmlElement childNode in xmlNode.ChildNodes)
 			{
-				_ParamInfo_ecc.Add(childNode, num++);
+				_ParamInfo_ecc.Add(childNode, gridRow++);
 			}
 			xmlDocument = null;
 		}
